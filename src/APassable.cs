@@ -1,0 +1,7 @@
+namespace MaterialButton
+{
+    public class APassable : AModel
+    {
+
+    }
+}

@@ -1,0 +1,252 @@
+/*
+ * Reads a payload from a scanned tag and writes a command packet to a tag, and exposes a status
+ * value with change notification. Read and Write catch and log any exception, turning it into null
+ * or false, and pass the work to _readFromTag and _writeToTag. Reading uses the NDEF messages
+ * carried by the intent and never opens a connection, so the tag is only checked for null. Writing
+ * builds a two-record message and either writes it to an NDEF tag or formats a formattable tag
+ * with it. The status field is the only state kept between calls.
+ */
+using System;
+using System.ComponentModel;
+using Android.Content;
+using Android.Nfc;
+using Android.Nfc.Tech;
+using Android.OS;
+using Android.Runtime;
+using Android.Util;
+using Java.Util;
+using Newtonsoft.Json;
+
+namespace MaterialButton
+{
+    public class Communication : ICommunication, INotifyPropertyChanged
+    {
+        /// <summary>
+        /// Backing field for Status; only the property setter assigns it.
+        /// </summary>
+        private int _status;
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public Communication()
+        {
+        }
+
+        public int Status
+        {
+            get { return _status; }
+            set
+            {
+                _status = value;
+                // Raised on every assignment, even when the value is unchanged, so bound views
+                // refresh each time.
+                OnPropertyChanged("Status");
+            }
+        }
+
+        protected void OnPropertyChanged(string name)
+        {
+            // The null-conditional call makes raising with no subscribers a no-op.
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name));
+        }
+
+        public byte[] Read(Intent intent, Tag tag)
+        {
+            try
+            {
+                // Any exception escaping _readFromTag is logged and becomes a null result, so
+                // callers only need a null check.
+                return _readFromTag(intent, tag);
+            }
+            catch(Exception ex)
+            {
+                Log.Error("12345", ex.ToString());
+            }
+            return null;
+        }
+
+        public byte[] _readFromTag(Intent intent, Tag tag)
+        {
+            Log.Debug("12345", "Read - ReadFromTag");
+            try
+            {
+                if (tag == null)
+                {
+                    Log.Debug("12345", "Read - Tag NULL");
+                    return null;
+                }
+
+                // The messages come from the intent's extras, which the system fills in when it
+                // dispatches the tag, so the tag is not touched here. The result is null if the
+                // intent carried none.
+                var rawMessages = intent.GetParcelableArrayExtra(NfcAdapter.ExtraNdefMessages);
+                Log.Debug("12345", string.Format("Read - RawMessages: {0}", rawMessages == null ? "NULL" : rawMessages.Length.ToString()));
+                if (rawMessages != null)
+                {
+                    NdefMessage[] messages = new NdefMessage[rawMessages.Length];
+                    // Returns from the first message that has at least one record. For example, if
+                    // there are two messages and the first has zero records, the loop moves on and
+                    // returns the second message's first payload.
+                    for (int i = 0; i < rawMessages.Length; i++)
+                    {
+                        messages[i] = (NdefMessage)rawMessages[i];
+                        Log.Debug("12345", string.Format("Read - NdefMessage BA: {0}", messages[i].ToByteArray().ByteDump()));
+                        NdefRecord[] messageRecords = messages[i].GetRecords();
+                        if (messageRecords != null)
+                        {
+                            Log.Debug("12345", "Read - NdefRecords Length: {0}", messageRecords.Length);
+                            if (messageRecords.Length > 0)
+                            {
+                                // Only the payload bytes are returned; the record's type, id and
+                                // any later records are dropped.
+                                return messageRecords[0].GetPayload();
+                            }
+                        }
+                    }
+                }
+            }
+            catch(Exception ex)
+            {
+                Log.Error("12345", ex.ToString());
+            }
+            // Reached when the intent has no messages, when no message has a record, or after a
+            // caught exception.
+            return null;
+        }
+
+        /// <summary>
+        /// Logs a record's TNF, id, payload and raw bytes. The ASCII rendering is only attempted
+        /// for payloads longer than one byte.
+        /// </summary>
+        private void _logNdefRecord(NdefRecord ndefRecord)
+        {
+            Log.Info("12345", "Read - NdefRecord Tnf: {0}", ndefRecord.Tnf.ToString());
+            Log.Info("12345", "Read - NdefRecord Id: {0}", ndefRecord.GetId().ByteDump());
+            var payload = ndefRecord.GetPayload();
+            Log.Info("12345", "Read - NdefRecord PL: {0}", payload.ByteDump());
+            Log.Info("12345", "Read - NdefRecord BA: {0}", ndefRecord.ToByteArray().ByteDump());
+            if (payload.Length > 1)
+                Log.Info("12345", "Read - NdefRecord String: {0}", System.Text.Encoding.ASCII.GetString(payload));
+        }
+
+        public bool Write(Tag tag, byte parancs, byte[] data)
+        {
+            try
+            {
+                // Wraps _writeToTag the same way Read wraps _readFromTag, so failures come back as
+                // false.
+                return _writeToTag(tag, parancs, data);
+            }
+            catch(Exception ex)
+            {
+                Log.Error("12345", ex.ToString());
+            }
+            return false;
+        }
+
+        public bool _writeToTag(Tag tag, byte parancs, byte[] packet)
+        {
+            try
+            {
+                Log.Info("12345", "_writeToTag");
+                if (tag == null)
+                {
+                    Log.Info("12345", "_writeToTag: Tag NULL");
+                    return false;
+                }
+                if (tag != null)
+                {
+                    // Ndef.Get returns null when the tag does not offer NDEF technology, and that
+                    // case goes to the formatting branch below.
+                    Ndef ndef = Ndef.Get(tag);
+                    if (ndef != null)
+                    {
+                        Log.Info("12345", "WriteToTag: IsWritable {0}", ndef.IsWritable);
+                        
+                        // A read-only NDEF tag ends in false without a connection being made.
+                        if (ndef.IsWritable)
+                        {
+                            NdefMessage newMessage = _createNdefMessage(parancs, packet);
+                            Log.Info("12345", "Write: {0}", newMessage.ToByteArray().ByteDump());
+
+                            Log.Info("12345", "Connecting...");
+                            // Connect must come before WriteNdefMessage, and the write replaces
+                            // the tag's whole NDEF message.
+                            ndef.Connect();
+                            Log.Info("12345", "Writing...");
+                            ndef.WriteNdefMessage(newMessage);
+
+                            return true;
+                        }
+                    }
+                    else
+                    {
+                        Log.Info("12345", "WriteToTag: ndef NULL");
+                        // A tag that is not yet NDEF-formatted is formatted and given its first
+                        // message in one Format call.
+                        NdefFormatable format = NdefFormatable.Get(tag);
+                        
+                        if (format != null)
+                        {
+                            var ndefMessage = _createNdefMessage(parancs, packet);
+                            Log.Info("12345", "Connecting...");
+                            format.Connect();
+                            Log.Info("12345", "Writing...");
+                            format.Format(ndefMessage);
+
+                            return true;
+                        }
+                        else
+                        {
+                            Log.Info("12345", "NDEF is not supported");
+                        }
+                    }
+                }
+                else
+                {
+                    Log.Info("12345", "WriteToTag: tag NULL");
+                }
+            }
+            catch(Exception ex)
+            {
+                Log.Error("12345", ex.ToString());
+            }
+            // False covers a read-only tag, a tag with neither technology, and any caught
+            // exception.
+            return false;
+        }
+
+        private NdefMessage _createNdefMessage(byte parancs, byte[] packet)
+        {
+            Log.Info("12345", "_createNdefMessage");
+            // The MIME record comes first. A later Read returns the first record's payload, so it
+            // gets back the start byte and the packet bytes.
+            NdefRecord mimeRecord = _createMimeRecord(parancs, packet);
+            NdefRecord aarRecord = _createAARecord();
+            return new NdefMessage(new NdefRecord[] { mimeRecord, aarRecord });
+        }
+
+        private NdefRecord _createMimeRecord(byte parancs, byte[] packet)
+        {
+            Log.Info("12345", "_createMimeRecord");
+            BasePacket basePacket = new BasePacket(parancs, packet);
+            var headerData = basePacket.ToBytes();
+            // One extra byte holds the leading start marker. For example, a 5-byte header gives a
+            // 6-byte payload, with the header copied to offsets 1 to 5.
+            var data = new byte[headerData.Length + 1];
+            data[0] = 1; // Packet start
+            System.Buffer.BlockCopy(headerData, 0, data, 1, headerData.Length);
+            Log.Info("12345", "NdefRecord.CreateMime");
+            // The payload is stored under a fixed custom MIME type, so the record can be
+            // recognised by its type.
+            return NdefRecord.CreateMime("application/hu.talsatix.materialbutton", data);
+        }
+
+        private NdefRecord _createAARecord()
+        {
+            Log.Info("12345", "_createAARecord");
+            // An Android application record naming the package, so that scanning the tag opens
+            // that app.
+            return NdefRecord.CreateApplicationRecord("hu.talsatix.materialbutton");
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace MaterialButton.Devices.Common
+{
+    public interface IPacket
+    {
+        byte[] ToBytes();
+        void FromBytes(byte[] data);
+    }
+}
