@@ -23,8 +23,9 @@ namespace MaterialButton
     public class PROGRAM_ALLAPOT_CONST
     {
         /// <summary>
-        /// Values run from 2 to 6 with no gaps.
+        /// IDLE is 0, the value a new state field starts from; the others run from 2 to 6 with no gaps.
         /// </summary>
+        public const int IDLE = 0;
         public const int IRAS = 2;
         public const int OLVASAS = 3;
         public const int IRAS_SIKERES = 4;

@@ -14,7 +14,6 @@ using Android.Nfc.Tech;
 using Android.OS;
 using Android.Runtime;
 using Android.Util;
-using Java.Util;
 using Newtonsoft.Json;
 
 namespace MaterialButton

@@ -41,6 +41,7 @@ namespace MaterialButton
             // PadLeft(5) turns "Info" into " Info", so the level column lines up with "Debug" and
             // "Error".
             var text = string.Format("{0} {1} {2}\n", DateTime.Now.ToString("HH:mm:ss"), prefix.PadLeft(5), message);
+            _tv.Append(text);
         }
     }
 }

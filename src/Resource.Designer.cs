@@ -142,6 +142,30 @@ namespace MaterialButton {
 			// aapt resource value: 0x7f03000f
 			public const int white = 2130903055;
 			
+			// aapt resource value: 0x7f030010
+			public const int black = 2130903056;
+			
+			// aapt resource value: 0x7f030011
+			public const int colorAccent = 2130903057;
+			
+			// aapt resource value: 0x7f030012
+			public const int colorPrimaryDark = 2130903058;
+			
+			// aapt resource value: 0x7f030013
+			public const int dark_gray = 2130903059;
+			
+			// aapt resource value: 0x7f030014
+			public const int ds_white = 2130903060;
+			
+			// aapt resource value: 0x7f030015
+			public const int primaryColor = 2130903061;
+			
+			// aapt resource value: 0x7f030016
+			public const int secondaryText = 2130903062;
+			
+			// aapt resource value: 0x7f030017
+			public const int titleColorPrimary = 2130903063;
+			
 			static Color() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -367,6 +391,36 @@ namespace MaterialButton {
 			public const int whiteTempNew3_407x40 = 2131034174;
 			
 			public const int write_41x80 = 2131034175;
+			
+			// aapt resource value: 0x7f050040
+			public const int button = 2131034176;
+			
+			// aapt resource value: 0x7f050041
+			public const int ic_baseline_add_circle_outline_24dp = 2131034177;
+			
+			// aapt resource value: 0x7f050042
+			public const int ic_baseline_remove_circle_outline_24dp = 2131034178;
+			
+			// aapt resource value: 0x7f050043
+			public const int ic_highlight_off = 2131034179;
+			
+			// aapt resource value: 0x7f050044
+			public const int ic_highlight_on = 2131034180;
+			
+			// aapt resource value: 0x7f050045
+			public const int logo = 2131034181;
+			
+			// aapt resource value: 0x7f050046
+			public const int switch_off = 2131034182;
+			
+			// aapt resource value: 0x7f050047
+			public const int switch_on = 2131034183;
+			
+			// aapt resource value: 0x7f050048
+			public const int toggle_button_off = 2131034184;
+			
+			// aapt resource value: 0x7f050049
+			public const int toggle_button_on = 2131034185;
 			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -766,6 +820,357 @@ namespace MaterialButton {
 			
 			public const int vTouchSenseLine3 = 2131099841;
 			
+			// aapt resource value: 0x7f0600c2
+			public const int aboutToolbar = 2131099842;
+			
+			// aapt resource value: 0x7f0600c3
+			public const int actionDeviceSettingsDeviceSummary = 2131099843;
+			
+			// aapt resource value: 0x7f0600c4
+			public const int actionDeviceSettingsSaveDevice = 2131099844;
+			
+			// aapt resource value: 0x7f0600c5
+			public const int addressPanel = 2131099845;
+			
+			// aapt resource value: 0x7f0600c6
+			public const int addressValue = 2131099846;
+			
+			// aapt resource value: 0x7f0600c7
+			public const int back_button = 2131099847;
+			
+			// aapt resource value: 0x7f0600c8
+			public const int bn_enablePassword = 2131099848;
+			
+			// aapt resource value: 0x7f0600c9
+			public const int bn_fineTuning = 2131099849;
+			
+			// aapt resource value: 0x7f0600ca
+			public const int bn_modifyAddress = 2131099850;
+			
+			// aapt resource value: 0x7f0600cb
+			public const int bnInstaller = 2131099851;
+			
+			// aapt resource value: 0x7f0600cc
+			public const int bnUser = 2131099852;
+			
+			// aapt resource value: 0x7f0600cd
+			public const int connectedModulePanel = 2131099853;
+			
+			// aapt resource value: 0x7f0600ce
+			public const int connectedModuleValue = 2131099854;
+			
+			// aapt resource value: 0x7f0600cf
+			public const int CS085_beallitasActivity_AddressPanel = 2131099855;
+			
+			// aapt resource value: 0x7f0600d0
+			public const int CS085_beallitasActivity_ConnectedModulePanel = 2131099856;
+			
+			// aapt resource value: 0x7f0600d1
+			public const int CS085_beallitasActivity_DimmingMaxDutyPanel = 2131099857;
+			
+			// aapt resource value: 0x7f0600d2
+			public const int CS085_beallitasActivity_DimmingMinDutyPanel = 2131099858;
+			
+			// aapt resource value: 0x7f0600d3
+			public const int CS085_beallitasActivity_DimmingTimePanel = 2131099859;
+			
+			// aapt resource value: 0x7f0600d4
+			public const int CS085_beallitasActivity_ModePanel = 2131099860;
+			
+			// aapt resource value: 0x7f0600d5
+			public const int CS085_beallitasActivity_PasswordPanel = 2131099861;
+			
+			// aapt resource value: 0x7f0600d6
+			public const int CS085_beallitasActivity_SaveState_ImageView = 2131099862;
+			
+			// aapt resource value: 0x7f0600d7
+			public const int CS085_beallitasActivity_SaveState_Off = 2131099863;
+			
+			// aapt resource value: 0x7f0600d8
+			public const int CS085_beallitasActivity_SaveStatePanel = 2131099864;
+			
+			// aapt resource value: 0x7f0600d9
+			public const int CS085_beallitasActivity_SwitchingTimePanel = 2131099865;
+			
+			// aapt resource value: 0x7f0600da
+			public const int CS085_beallitasActivity_TimerPanel = 2131099866;
+			
+			// aapt resource value: 0x7f0600db
+			public const int CS085_beallitasActivity_TouchSensePanel = 2131099867;
+			
+			// aapt resource value: 0x7f0600dc
+			public const int CS085_beallitasActivity_TurnOffDutyPanel = 2131099868;
+			
+			// aapt resource value: 0x7f0600dd
+			public const int cs097beallitas_bnWrite = 2131099869;
+			
+			// aapt resource value: 0x7f0600de
+			public const int cs097beallitas_ivRGBColorValue = 2131099870;
+			
+			// aapt resource value: 0x7f0600df
+			public const int cs097beallitas_ivSaveStateValue = 2131099871;
+			
+			// aapt resource value: 0x7f0600e0
+			public const int cs097beallitas_llAddressPanel = 2131099872;
+			
+			// aapt resource value: 0x7f0600e1
+			public const int cs097beallitas_llConnectedModulePanel = 2131099873;
+			
+			// aapt resource value: 0x7f0600e2
+			public const int cs097beallitas_llMotionSensePanel = 2131099874;
+			
+			// aapt resource value: 0x7f0600e3
+			public const int cs097beallitas_llPasswordPanel = 2131099875;
+			
+			// aapt resource value: 0x7f0600e4
+			public const int cs097beallitas_llRGBColorPanel = 2131099876;
+			
+			// aapt resource value: 0x7f0600e5
+			public const int cs097beallitas_llSaveStatePanel = 2131099877;
+			
+			// aapt resource value: 0x7f0600e6
+			public const int cs097beallitas_llSwitchingTimePanel = 2131099878;
+			
+			// aapt resource value: 0x7f0600e7
+			public const int cs097beallitas_llTimerPanel = 2131099879;
+			
+			// aapt resource value: 0x7f0600e8
+			public const int cs097beallitas_llTurnOffDutyPanel = 2131099880;
+			
+			// aapt resource value: 0x7f0600e9
+			public const int cs097beallitas_llTurnOnDutyPanel = 2131099881;
+			
+			// aapt resource value: 0x7f0600ea
+			public const int cs097beallitas_tvAddressValue = 2131099882;
+			
+			// aapt resource value: 0x7f0600eb
+			public const int cs097beallitas_tvConnectedModuleValue = 2131099883;
+			
+			// aapt resource value: 0x7f0600ec
+			public const int cs097beallitas_tvMotionSenseValue = 2131099884;
+			
+			// aapt resource value: 0x7f0600ed
+			public const int cs097beallitas_tvPasswordValue = 2131099885;
+			
+			// aapt resource value: 0x7f0600ee
+			public const int cs097beallitas_tvSaveStateOff = 2131099886;
+			
+			// aapt resource value: 0x7f0600ef
+			public const int cs097beallitas_tvSaveStateOn = 2131099887;
+			
+			// aapt resource value: 0x7f0600f0
+			public const int cs097beallitas_tvSwitchingTimeValue = 2131099888;
+			
+			// aapt resource value: 0x7f0600f1
+			public const int cs097beallitas_tvTimerValue = 2131099889;
+			
+			// aapt resource value: 0x7f0600f2
+			public const int cs097beallitas_tvTurnOffDutyValue = 2131099890;
+			
+			// aapt resource value: 0x7f0600f3
+			public const int cs097beallitas_tvTurnOnDutyValue = 2131099891;
+			
+			// aapt resource value: 0x7f0600f4
+			public const int CS0xBeallitasActivity_AddressValue = 2131099892;
+			
+			// aapt resource value: 0x7f0600f5
+			public const int CS0xBeallitasActivity_ButtonNumber0 = 2131099893;
+			
+			// aapt resource value: 0x7f0600f6
+			public const int CS0xBeallitasActivity_ButtonNumber1 = 2131099894;
+			
+			// aapt resource value: 0x7f0600f7
+			public const int CS0xBeallitasActivity_ConnectedModuleValue = 2131099895;
+			
+			// aapt resource value: 0x7f0600f8
+			public const int CS0xBeallitasActivity_DimmingMaxDutyText = 2131099896;
+			
+			// aapt resource value: 0x7f0600f9
+			public const int CS0xBeallitasActivity_DimmingMaxDutyValue = 2131099897;
+			
+			// aapt resource value: 0x7f0600fa
+			public const int CS0xBeallitasActivity_DimmingMinDutyText = 2131099898;
+			
+			// aapt resource value: 0x7f0600fb
+			public const int CS0xBeallitasActivity_DimmingMinDutyValue = 2131099899;
+			
+			// aapt resource value: 0x7f0600fc
+			public const int CS0xBeallitasActivity_DimmingTimeValue = 2131099900;
+			
+			// aapt resource value: 0x7f0600fd
+			public const int CS0xBeallitasActivity_ModeValue = 2131099901;
+			
+			// aapt resource value: 0x7f0600fe
+			public const int CS0xBeallitasActivity_PasswordValue = 2131099902;
+			
+			// aapt resource value: 0x7f0600ff
+			public const int CS0xBeallitasActivity_SaveState_On = 2131099903;
+			
+			// aapt resource value: 0x7f060100
+			public const int CS0xBeallitasActivity_SwitchingTimeValue = 2131099904;
+			
+			// aapt resource value: 0x7f060101
+			public const int CS0xBeallitasActivity_TimerValue = 2131099905;
+			
+			// aapt resource value: 0x7f060102
+			public const int CS0xBeallitasActivity_TouchSenseValue = 2131099906;
+			
+			// aapt resource value: 0x7f060103
+			public const int CS0xBeallitasActivity_TurnOffDutyValue = 2131099907;
+			
+			// aapt resource value: 0x7f060104
+			public const int dimming_max_duty_value = 2131099908;
+			
+			// aapt resource value: 0x7f060105
+			public const int dimming_min_duty_value = 2131099909;
+			
+			// aapt resource value: 0x7f060106
+			public const int dimming_time_value = 2131099910;
+			
+			// aapt resource value: 0x7f060107
+			public const int dimmingMaxDutyPanel = 2131099911;
+			
+			// aapt resource value: 0x7f060108
+			public const int dimmingMaxDutyText = 2131099912;
+			
+			// aapt resource value: 0x7f060109
+			public const int dimmingMinDutyPanel = 2131099913;
+			
+			// aapt resource value: 0x7f06010a
+			public const int dimmingMinDutyText = 2131099914;
+			
+			// aapt resource value: 0x7f06010b
+			public const int dimmingTimePanel = 2131099915;
+			
+			// aapt resource value: 0x7f06010c
+			public const int et_address = 2131099916;
+			
+			// aapt resource value: 0x7f06010d
+			public const int et_password = 2131099917;
+			
+			// aapt resource value: 0x7f06010e
+			public const int ib_minus = 2131099918;
+			
+			// aapt resource value: 0x7f06010f
+			public const int ib_plus = 2131099919;
+			
+			// aapt resource value: 0x7f060110
+			public const int imageViewSaveState = 2131099920;
+			
+			// aapt resource value: 0x7f060111
+			public const int iv_hand = 2131099921;
+			
+			// aapt resource value: 0x7f060112
+			public const int iv_lightBulb = 2131099922;
+			
+			// aapt resource value: 0x7f060113
+			public const int iv_spinner = 2131099923;
+			
+			// aapt resource value: 0x7f060114
+			public const int iv_spinnerTouch = 2131099924;
+			
+			// aapt resource value: 0x7f060115
+			public const int ll_spinner = 2131099925;
+			
+			// aapt resource value: 0x7f060116
+			public const int modePanel = 2131099926;
+			
+			// aapt resource value: 0x7f060117
+			public const int modeValue = 2131099927;
+			
+			// aapt resource value: 0x7f060118
+			public const int np_minute = 2131099928;
+			
+			// aapt resource value: 0x7f060119
+			public const int np_second = 2131099929;
+			
+			// aapt resource value: 0x7f06011a
+			public const int ok_button = 2131099930;
+			
+			// aapt resource value: 0x7f06011b
+			public const int parameterizationActivityButtonWrite = 2131099931;
+			
+			// aapt resource value: 0x7f06011c
+			public const int passwordPanel = 2131099932;
+			
+			// aapt resource value: 0x7f06011d
+			public const int passwordValue = 2131099933;
+			
+			// aapt resource value: 0x7f06011e
+			public const int saveStateOffText = 2131099934;
+			
+			// aapt resource value: 0x7f06011f
+			public const int saveStateOnText = 2131099935;
+			
+			// aapt resource value: 0x7f060120
+			public const int saveStatePanel = 2131099936;
+			
+			// aapt resource value: 0x7f060121
+			public const int sb_touchSense = 2131099937;
+			
+			// aapt resource value: 0x7f060122
+			public const int sb_whiteTemp = 2131099938;
+			
+			// aapt resource value: 0x7f060123
+			public const int switching_time_value = 2131099939;
+			
+			// aapt resource value: 0x7f060124
+			public const int switchingTimePanel = 2131099940;
+			
+			// aapt resource value: 0x7f060125
+			public const int textViewVersion = 2131099941;
+			
+			// aapt resource value: 0x7f060126
+			public const int timerPanel = 2131099942;
+			
+			// aapt resource value: 0x7f060127
+			public const int timerValue = 2131099943;
+			
+			// aapt resource value: 0x7f060128
+			public const int toolbar = 2131099944;
+			
+			// aapt resource value: 0x7f060129
+			public const int touch_sense_value = 2131099945;
+			
+			// aapt resource value: 0x7f06012a
+			public const int touchSensePanel = 2131099946;
+			
+			// aapt resource value: 0x7f06012b
+			public const int turn_off_duty_value = 2131099947;
+			
+			// aapt resource value: 0x7f06012c
+			public const int turnOffDutyPanel = 2131099948;
+			
+			// aapt resource value: 0x7f06012d
+			public const int tv_switchingTimeDescription = 2131099949;
+			
+			// aapt resource value: 0x7f06012e
+			public const int tv_touchSenseValue = 2131099950;
+			
+			// aapt resource value: 0x7f06012f
+			public const int tv_value = 2131099951;
+			
+			// aapt resource value: 0x7f060130
+			public const int tv_whiteTempValue = 2131099952;
+			
+			// aapt resource value: 0x7f060131
+			public const int tv_wrongPwFormat = 2131099953;
+			
+			// aapt resource value: 0x7f060132
+			public const int userList = 2131099954;
+			
+			// aapt resource value: 0x7f060133
+			public const int v_touchSenseLine1 = 2131099955;
+			
+			// aapt resource value: 0x7f060134
+			public const int v_touchSenseLine2 = 2131099956;
+			
+			// aapt resource value: 0x7f060135
+			public const int v_touchSenseLine3 = 2131099957;
+			
+			// aapt resource value: 0x7f060136
+			public const int writebutton = 2131099958;
+			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -886,6 +1291,99 @@ namespace MaterialButton {
 			
 			public const int UserSelectLayout = 2131230767;
 			
+			// aapt resource value: 0x7f080030
+			public const int a_password = 2131230768;
+			
+			// aapt resource value: 0x7f080031
+			public const int about = 2131230769;
+			
+			// aapt resource value: 0x7f080032
+			public const int AddressLayout = 2131230770;
+			
+			// aapt resource value: 0x7f080033
+			public const int cs084_beallitas_layout = 2131230771;
+			
+			// aapt resource value: 0x7f080034
+			public const int CS085_beallitasActivity = 2131230772;
+			
+			// aapt resource value: 0x7f080035
+			public const int cs097beallitas = 2131230773;
+			
+			// aapt resource value: 0x7f080036
+			public const int d_save = 2131230774;
+			
+			// aapt resource value: 0x7f080037
+			public const int DeviceSelector = 2131230775;
+			
+			// aapt resource value: 0x7f080038
+			public const int DialogSummary = 2131230776;
+			
+			// aapt resource value: 0x7f080039
+			public const int DialogWriting = 2131230777;
+			
+			// aapt resource value: 0x7f08003a
+			public const int layoutCS081BeallitasActivity = 2131230778;
+			
+			// aapt resource value: 0x7f08003b
+			public const int layoutTimerActivity = 2131230779;
+			
+			// aapt resource value: 0x7f08003c
+			public const int layoutTouchSenseActivity = 2131230780;
+			
+			// aapt resource value: 0x7f08003d
+			public const int layoutTurnOffDutyActivity = 2131230781;
+			
+			// aapt resource value: 0x7f08003e
+			public const int main_menu = 2131230782;
+			
+			// aapt resource value: 0x7f08003f
+			public const int MotionSenseActivity = 2131230783;
+			
+			// aapt resource value: 0x7f080040
+			public const int PasswdLayout = 2131230784;
+			
+			// aapt resource value: 0x7f080041
+			public const int RGBColorActivity = 2131230785;
+			
+			// aapt resource value: 0x7f080042
+			public const int RLY2ModeActivity = 2131230786;
+			
+			// aapt resource value: 0x7f080043
+			public const int SavedDevices = 2131230787;
+			
+			// aapt resource value: 0x7f080044
+			public const int SettingsConnectedModule = 2131230788;
+			
+			// aapt resource value: 0x7f080045
+			public const int SettingsDimmingMode = 2131230789;
+			
+			// aapt resource value: 0x7f080046
+			public const int SettingsDimmingSpinner = 2131230790;
+			
+			// aapt resource value: 0x7f080047
+			public const int SettingsDimmingTime = 2131230791;
+			
+			// aapt resource value: 0x7f080048
+			public const int SettingsMode = 2131230792;
+			
+			// aapt resource value: 0x7f080049
+			public const int SwitchingTimeLayout = 2131230793;
+			
+			// aapt resource value: 0x7f08004a
+			public const int TimerModeActivity = 2131230794;
+			
+			// aapt resource value: 0x7f08004b
+			public const int TouchSenseLayout2 = 2131230795;
+			
+			// aapt resource value: 0x7f08004c
+			public const int TurnOnDutyLayout = 2131230796;
+			
+			// aapt resource value: 0x7f08004d
+			public const int UserSelect = 2131230797;
+			
+			// aapt resource value: 0x7f08004e
+			public const int WhiteTempLayout = 2131230798;
+			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -899,6 +1397,12 @@ namespace MaterialButton {
 			public const int OptionsMenu = 2131296256;
 			
 			public const int ToolbarMenu = 2131296257;
+			
+			// aapt resource value: 0x7f090002
+			public const int deviceActions = 2131296258;
+			
+			// aapt resource value: 0x7f090003
+			public const int optins_menu = 2131296259;
 			
 			static Menu() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1248,6 +1752,333 @@ namespace MaterialButton {
 			
 			public const int wwwcsihakfthu = 2131361960;
 			
+			// aapt resource value: 0x7f0a00a9
+			public const int address_broadcast = 2131361961;
+			
+			// aapt resource value: 0x7f0a00aa
+			public const int another_device_msg = 2131361962;
+			
+			// aapt resource value: 0x7f0a00ab
+			public const int app_name = 2131361963;
+			
+			// aapt resource value: 0x7f0a00ac
+			public const int arc = 2131361964;
+			
+			// aapt resource value: 0x7f0a00ad
+			public const int CS081Beallitas = 2131361965;
+			
+			// aapt resource value: 0x7f0a00ae
+			public const int cs084_beallitas = 2131361966;
+			
+			// aapt resource value: 0x7f0a00af
+			public const int cs097_addressDefaultString = 2131361967;
+			
+			// aapt resource value: 0x7f0a00b0
+			public const int cs097_alCim = 2131361968;
+			
+			// aapt resource value: 0x7f0a00b1
+			public const int cs097_connectedModule_MotionSense = 2131361969;
+			
+			// aapt resource value: 0x7f0a00b2
+			public const int cs097_connectedModule_RGB = 2131361970;
+			
+			// aapt resource value: 0x7f0a00b3
+			public const int cs097_mozgasErzekeles_erzekenyebb = 2131361971;
+			
+			// aapt resource value: 0x7f0a00b4
+			public const int cs097_mozgasErzekeles_kevesbeErzekeny = 2131361972;
+			
+			// aapt resource value: 0x7f0a00b5
+			public const int cs097_mozgasErzekeles_kozepes = 2131361973;
+			
+			// aapt resource value: 0x7f0a00b6
+			public const int cs097_mozgasErzekeles_legerzekenyebb = 2131361974;
+			
+			// aapt resource value: 0x7f0a00b7
+			public const int cs097_password_changed = 2131361975;
+			
+			// aapt resource value: 0x7f0a00b8
+			public const int cs097_password_default = 2131361976;
+			
+			// aapt resource value: 0x7f0a00b9
+			public const int Default = 2131361977;
+			
+			// aapt resource value: 0x7f0a00ba
+			public const int device_address_generator = 2131361978;
+			
+			// aapt resource value: 0x7f0a00bb
+			public const int device_average_touch_sense = 2131361979;
+			
+			// aapt resource value: 0x7f0a00bc
+			public const int device_backlight_duty = 2131361980;
+			
+			// aapt resource value: 0x7f0a00bd
+			public const int device_connected_machine_module_Light_Green = 2131361981;
+			
+			// aapt resource value: 0x7f0a00be
+			public const int device_connected_machine_module_Ventilation = 2131361982;
+			
+			// aapt resource value: 0x7f0a00bf
+			public const int device_controll_duty = 2131361983;
+			
+			// aapt resource value: 0x7f0a00c0
+			public const int device_fan_duty = 2131361984;
+			
+			// aapt resource value: 0x7f0a00c1
+			public const int device_light_duty = 2131361985;
+			
+			// aapt resource value: 0x7f0a00c2
+			public const int device_maximal_touch_sense = 2131361986;
+			
+			// aapt resource value: 0x7f0a00c3
+			public const int device_mid_touch_sense = 2131361987;
+			
+			// aapt resource value: 0x7f0a00c4
+			public const int device_minimal_touch_sense = 2131361988;
+			
+			// aapt resource value: 0x7f0a00c5
+			public const int device_operating_mode_lepcsohaz = 2131361989;
+			
+			// aapt resource value: 0x7f0a00c6
+			public const int device_operating_mode_nyomogomb = 2131361990;
+			
+			// aapt resource value: 0x7f0a00c7
+			public const int device_operating_mode_on_off = 2131361991;
+			
+			// aapt resource value: 0x7f0a00c8
+			public const int device_password_disable = 2131361992;
+			
+			// aapt resource value: 0x7f0a00c9
+			public const int device_password_enabled = 2131361993;
+			
+			// aapt resource value: 0x7f0a00ca
+			public const int device_save_error_message = 2131361994;
+			
+			// aapt resource value: 0x7f0a00cb
+			public const int device_save_succses_message = 2131361995;
+			
+			// aapt resource value: 0x7f0a00cc
+			public const int device_setting = 2131361996;
+			
+			// aapt resource value: 0x7f0a00cd
+			public const int DialogMentesSaveDeviceFailed = 2131361997;
+			
+			// aapt resource value: 0x7f0a00ce
+			public const int DialogMentesSuccessful = 2131361998;
+			
+			// aapt resource value: 0x7f0a00cf
+			public const int dimming_max_duty_text = 2131361999;
+			
+			// aapt resource value: 0x7f0a00d0
+			public const int dimming_max_duty_text_relay = 2131362000;
+			
+			// aapt resource value: 0x7f0a00d1
+			public const int dimming_min_duty_text = 2131362001;
+			
+			// aapt resource value: 0x7f0a00d2
+			public const int dimming_min_duty_text_relay = 2131362002;
+			
+			// aapt resource value: 0x7f0a00d3
+			public const int enter_password = 2131362003;
+			
+			// aapt resource value: 0x7f0a00d4
+			public const int ErrorSave = 2131362004;
+			
+			// aapt resource value: 0x7f0a00d5
+			public const int Erzekenyseg12 = 2131362005;
+			
+			// aapt resource value: 0x7f0a00d6
+			public const int Erzekenyseg24 = 2131362006;
+			
+			// aapt resource value: 0x7f0a00d7
+			public const int Erzekenyseg4 = 2131362007;
+			
+			// aapt resource value: 0x7f0a00d8
+			public const int Erzekenyseg48 = 2131362008;
+			
+			// aapt resource value: 0x7f0a00d9
+			public const int fragment_writing_data = 2131362009;
+			
+			// aapt resource value: 0x7f0a00da
+			public const int fragment_writing_receive = 2131362010;
+			
+			// aapt resource value: 0x7f0a00db
+			public const int fragment_writing_success = 2131362011;
+			
+			// aapt resource value: 0x7f0a00dc
+			public const int fragment_writing_update_success = 2131362012;
+			
+			// aapt resource value: 0x7f0a00dd
+			public const int high = 2131362013;
+			
+			// aapt resource value: 0x7f0a00de
+			public const int interlocked_relays_mode = 2131362014;
+			
+			// aapt resource value: 0x7f0a00df
+			public const int labelDeviceSelectorTitle = 2131362015;
+			
+			// aapt resource value: 0x7f0a00e0
+			public const int labelMenteutItems = 2131362016;
+			
+			// aapt resource value: 0x7f0a00e1
+			public const int labelSelectUserLevel = 2131362017;
+			
+			// aapt resource value: 0x7f0a00e2
+			public const int labelSettingsConnectedModuleTitle = 2131362018;
+			
+			// aapt resource value: 0x7f0a00e3
+			public const int low = 2131362019;
+			
+			// aapt resource value: 0x7f0a00e4
+			public const int masodperc = 2131362020;
+			
+			// aapt resource value: 0x7f0a00e5
+			public const int medium = 2131362021;
+			
+			// aapt resource value: 0x7f0a00e6
+			public const int menuAbouttab = 2131362022;
+			
+			// aapt resource value: 0x7f0a00e7
+			public const int moduldimmer = 2131362023;
+			
+			// aapt resource value: 0x7f0a00e8
+			public const int modulerele = 2131362024;
+			
+			// aapt resource value: 0x7f0a00e9
+			public const int motion_sense = 2131362025;
+			
+			// aapt resource value: 0x7f0a00ea
+			public const int mozgás = 2131362026;
+			
+			// aapt resource value: 0x7f0a00eb
+			public const int muködokozo = 2131362027;
+			
+			// aapt resource value: 0x7f0a00ec
+			public const int name_already_exist = 2131362028;
+			
+			// aapt resource value: 0x7f0a00ed
+			public const int name_cannot_be_empty = 2131362029;
+			
+			// aapt resource value: 0x7f0a00ee
+			public const int nfc_is_disabled_msg = 2131362030;
+			
+			// aapt resource value: 0x7f0a00ef
+			public const int operating_mode_auto = 2131362031;
+			
+			// aapt resource value: 0x7f0a00f0
+			public const int operating_mode_manual = 2131362032;
+			
+			// aapt resource value: 0x7f0a00f1
+			public const int operating_mode_touch = 2131362033;
+			
+			// aapt resource value: 0x7f0a00f2
+			public const int password_length_msg = 2131362034;
+			
+			// aapt resource value: 0x7f0a00f3
+			public const int password_must_attach = 2131362035;
+			
+			// aapt resource value: 0x7f0a00f4
+			public const int password_no = 2131362036;
+			
+			// aapt resource value: 0x7f0a00f5
+			public const int password_yes = 2131362037;
+			
+			// aapt resource value: 0x7f0a00f6
+			public const int password_zero_start_msg = 2131362038;
+			
+			// aapt resource value: 0x7f0a00f7
+			public const int Save = 2131362039;
+			
+			// aapt resource value: 0x7f0a00f8
+			public const int saveError = 2131362040;
+			
+			// aapt resource value: 0x7f0a00f9
+			public const int saveSuccess = 2131362041;
+			
+			// aapt resource value: 0x7f0a00fa
+			public const int settings = 2131362042;
+			
+			// aapt resource value: 0x7f0a00fb
+			public const int settingsDimmingMaxDutyTitle = 2131362043;
+			
+			// aapt resource value: 0x7f0a00fc
+			public const int settingsDimmingMinDutyTitle = 2131362044;
+			
+			// aapt resource value: 0x7f0a00fd
+			public const int settingsDimmingModeTitle = 2131362045;
+			
+			// aapt resource value: 0x7f0a00fe
+			public const int settingsDimmingTimeTitle = 2131362046;
+			
+			// aapt resource value: 0x7f0a00ff
+			public const int settingsModeTitle = 2131362047;
+			
+			// aapt resource value: 0x7f0a0100
+			public const int SettingTimerTitle = 2131362048;
+			
+			// aapt resource value: 0x7f0a0101
+			public const int SettingTouchSenseTitle = 2131362049;
+			
+			// aapt resource value: 0x7f0a0102
+			public const int StAddress = 2131362050;
+			
+			// aapt resource value: 0x7f0a0103
+			public const int StPasswd = 2131362051;
+			
+			// aapt resource value: 0x7f0a0104
+			public const int StSwitchingTime = 2131362052;
+			
+			// aapt resource value: 0x7f0a0105
+			public const int StTouchSense = 2131362053;
+			
+			// aapt resource value: 0x7f0a0106
+			public const int StTurnOnDuty = 2131362054;
+			
+			// aapt resource value: 0x7f0a0107
+			public const int StWhiteTemp = 2131362055;
+			
+			// aapt resource value: 0x7f0a0108
+			public const int Temp3000K = 2131362056;
+			
+			// aapt resource value: 0x7f0a0109
+			public const int Temp4150K = 2131362057;
+			
+			// aapt resource value: 0x7f0a010a
+			public const int Temp6000K = 2131362058;
+			
+			// aapt resource value: 0x7f0a010b
+			public const int timer_mode = 2131362059;
+			
+			// aapt resource value: 0x7f0a010c
+			public const int TimeZero = 2131362060;
+			
+			// aapt resource value: 0x7f0a010d
+			public const int TurnOffDutyTitle = 2131362061;
+			
+			// aapt resource value: 0x7f0a010e
+			public const int ultralow = 2131362062;
+			
+			// aapt resource value: 0x7f0a010f
+			public const int whittemp_cold = 2131362063;
+			
+			// aapt resource value: 0x7f0a0110
+			public const int whittemp_oke = 2131362064;
+			
+			// aapt resource value: 0x7f0a0111
+			public const int whittemp_warm = 2131362065;
+			
+			// aapt resource value: 0x7f0a0112
+			public const int writing = 2131362066;
+			
+			// aapt resource value: 0x7f0a0113
+			public const int wrongpwruleformat = 2131362067;
+			
+			// aapt resource value: 0x7f0a0114
+			public const int wrongpwruleleftzero = 2131362068;
+			
+			// aapt resource value: 0x7f0a0115
+			public const int érintes = 2131362069;
+			
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1374,6 +2205,9 @@ namespace MaterialButton {
 			
 			// aapt resource value: 0x7f0b0026
 			public const int WriteButtonStyle = 2131427366;
+			
+			// aapt resource value: 0x7f0b0027
+			public const int SimpleCompexButtonStyle = 2131427367;
 			
 			static Style() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

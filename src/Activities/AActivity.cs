@@ -12,15 +12,10 @@ using Android.Content.PM;
 using Newtonsoft.Json;
 using MaterialButton.Fragments;
 using MaterialButton.Devices;
-using MaterialButton.Devices.Relay;
 
 using Log = Android.Util.Log;
 using Intent = Android.Content.Intent;
 using System.IO;
-using static Android.Content.PM.PackageInfoFlags;
-using Android.Nfc.CardEmulators;
-using static Android.Provider.Settings;
-using MaterialButton.Helpers;
 using Android.Graphics;
 
 using Path = System.IO.Path;
@@ -79,7 +74,7 @@ namespace MaterialButton.Activities
             Window.SetBackgroundDrawable(Resources.GetDrawable(Resource.Color.colorPrimaryDark));
 
             _nfcAdapter = NfcAdapter.GetDefaultAdapter(this);
-            _programAllapot = ProgramAllapotEnum.IDLE;
+            _programAllapot = PROGRAM_ALLAPOT_CONST.IDLE;
 
             OnNewIntent(Intent);
             _passwordPacket = new PasswordPacket();
@@ -237,9 +232,9 @@ namespace MaterialButton.Activities
                 {
                     switch (_programAllapot)
                     {
-                        case ProgramAllapotEnum.Writing:
-                        case ProgramAllapotEnum.WritingSuccesfull:
-                        case ProgramAllapotEnum.WritingFailed:
+                        case PROGRAM_ALLAPOT_CONST.IRAS:
+                        case PROGRAM_ALLAPOT_CONST.IRAS_SIKERES:
+                        case PROGRAM_ALLAPOT_CONST.IRAS_SIKERTELEN:
                             _stopWriting();
                             break;
                         default:
@@ -295,7 +290,7 @@ namespace MaterialButton.Activities
 
                 _readingLogic(tag, intent);
 
-                if(_isJelszavas && _programAllapot != ProgramAllapotEnum.PasswordWriting)
+                if(_isJelszavas && _programAllapot != PROGRAM_ALLAPOT_CONST.PASSWORD_IRAS)
                 {
                     Intent new_intent = new Intent(this, typeof(PasswordActivity));
                     StartActivityForResult(new_intent, (int)RequestCodeEnum.GET_PASSWORD);
@@ -304,7 +299,7 @@ namespace MaterialButton.Activities
 
                 switch (_programAllapot)
                 {
-                    case ProgramAllapotEnum.Reading:
+                    case PROGRAM_ALLAPOT_CONST.OLVASAS:
                         {
                             if(_readIntent != null)
                             {
@@ -313,7 +308,7 @@ namespace MaterialButton.Activities
                         }
                         break;
 
-                    case ProgramAllapotEnum.Writing:
+                    case PROGRAM_ALLAPOT_CONST.IRAS:
                         if (_idPacket.EszkozTipus == DeviceType)
                         {
                             _writingLogic(tag);
@@ -323,7 +318,7 @@ namespace MaterialButton.Activities
                             Toast.MakeText(this, Resource.String.another_device_msg, ToastLength.Long).Show();
                         }
                         break;
-                    case ProgramAllapotEnum.PasswordWriting:
+                    case PROGRAM_ALLAPOT_CONST.PASSWORD_IRAS:
                         _passwordWritingLogic(tag);
 
                         if (_readIntent != null)
@@ -391,7 +386,7 @@ namespace MaterialButton.Activities
         private void _startReading()
         {
             Log.Info("12345", "_startReading");
-            _programAllapot = ProgramAllapotEnum.Reading;
+            _programAllapot = PROGRAM_ALLAPOT_CONST.OLVASAS;
             _idPacket = null;
         }
 
@@ -432,7 +427,7 @@ namespace MaterialButton.Activities
                     switch (packet.Parancs)
                     {
 
-                        case ParancsEnum.Eszkoz_Tipus:
+                        case MATERIAL_BUTTON_PARANCS_CONST.ID_RESP:
                             IDPacket idPacket = new IDPacket();
                             idPacket.FromBytes(packet.Adat);
 
@@ -440,12 +435,12 @@ namespace MaterialButton.Activities
                             Log.Debug("12345", "Read - Id Packet : {0}", packet.Adat.ByteDump());
                             break;
 
-                        case ParancsEnum.Eszkoz_Lekerdezes:
+                        case MATERIAL_BUTTON_PARANCS_CONST.BEALLITAS_GET_RESP:
                             Log.Debug("12345", "Read - Beallitas Packet : {0}", packet.Adat.ByteDump());
 
                             switch (_idPacket.EszkozTipus)
                             {
-                                case ProgramTipusaEnum._CS081_:
+                                case DEVICE_TYPE_CONST.CS081:
                                     CS081_BeallitasPacket bp081 = new CS081_BeallitasPacket();
                                     bp081.FromBytes(packet.Adat);
                                     
@@ -456,7 +451,7 @@ namespace MaterialButton.Activities
                                     _readIntent.PutExtra("userLevel", userLevel);
 
                                     break;
-                                case ProgramTipusaEnum._CS084_:
+                                case DEVICE_TYPE_CONST.CS084:
                                     CS084_BeallitasPacket bp084 = new CS084_BeallitasPacket();
                                     bp084.FromBytes(packet.Adat);
                                     
@@ -467,7 +462,7 @@ namespace MaterialButton.Activities
                                     _readIntent.PutExtra("userLevel", userLevel);
 
                                     break;
-                                case ProgramTipusaEnum._CS085_:
+                                case DEVICE_TYPE_CONST.CS085:
                                     CS085_BeallitasPacket bp085 = new CS085_BeallitasPacket();
                                     bp085.FromBytes(packet.Adat);
                                     
@@ -478,7 +473,7 @@ namespace MaterialButton.Activities
                                     _readIntent.PutExtra("userLevel", userLevel);
 
                                     break;
-                                case ProgramTipusaEnum._CS097_:
+                                case DEVICE_TYPE_CONST.CS097:
                                     CS097_BeallitasPacket bp097 = new CS097_BeallitasPacket();
                                     bp097.FromBytes(packet.Adat);
                                     
@@ -490,8 +485,8 @@ namespace MaterialButton.Activities
 
                                     break;
 
-                                case ProgramTipusaEnum._CS082_:
-                                case ProgramTipusaEnum._CS083_:
+                                case DEVICE_TYPE_CONST.CS082:
+                                case DEVICE_TYPE_CONST.CS083:
                                     break;
                             }
 
@@ -530,7 +525,7 @@ namespace MaterialButton.Activities
             _writingDialog = new WritingDialog();
             _writingDialog.Show(FragmentManager, GetString(Resource.String.writing));
 
-            _programAllapot = ProgramAllapotEnum.Writing;
+            _programAllapot = PROGRAM_ALLAPOT_CONST.IRAS;
         }
 
         private void _stopWriting()
@@ -539,13 +534,13 @@ namespace MaterialButton.Activities
             _writingDialog.Dismiss();
 
             System.Threading.Thread.Sleep(2000);
-            _programAllapot = ProgramAllapotEnum.IDLE;
+            _programAllapot = PROGRAM_ALLAPOT_CONST.IDLE;
         }
 
         private void _writingSikeres()
         {
             Log.Info("12345", "_writingSikeres");
-            _programAllapot = ProgramAllapotEnum.WritingSuccesfull;
+            _programAllapot = PROGRAM_ALLAPOT_CONST.IRAS_SIKERES;
 
             this._SavePassword();
 
@@ -555,7 +550,7 @@ namespace MaterialButton.Activities
         private void _writingSikertelen()
         {
             Log.Info("12345", "_writingSikertelen");
-            _programAllapot = ProgramAllapotEnum.WritingFailed;
+            _programAllapot = PROGRAM_ALLAPOT_CONST.IRAS_SIKERTELEN;
             _stopWriting();
         }
 
@@ -563,7 +558,7 @@ namespace MaterialButton.Activities
         {
             Log.Info("12345", "_writingLogic");
 
-            if (_tryWriteToTag(tag, ParancsEnum.Write_Eszkoz, _sendedPacket))
+            if (_tryWriteToTag(tag, MATERIAL_BUTTON_PARANCS_CONST.BEALLITAS_SET_REQ, _sendedPacket))
             {
                 _writingSikeres();
                 return;
@@ -602,12 +597,12 @@ namespace MaterialButton.Activities
 
         private void _startPasswordWriting()
         {
-            _programAllapot = ProgramAllapotEnum.PasswordWriting;
+            _programAllapot = PROGRAM_ALLAPOT_CONST.PASSWORD_IRAS;
         }
 
         private void _stopPasswordWriting()
         {
-            _programAllapot = ProgramAllapotEnum.IDLE;
+            _programAllapot = PROGRAM_ALLAPOT_CONST.IDLE;
         }
 
         private void _passwordWritingSikeres()
@@ -626,7 +621,7 @@ namespace MaterialButton.Activities
 
         private void _passwordWritingLogic(Tag tag)
         {
-            if (_tryWriteToTag(tag, ParancsEnum.Write_Jelszo, _passwordPacket.ToBytes()))
+            if (_tryWriteToTag(tag, MATERIAL_BUTTON_PARANCS_CONST.PASSWORD_SEND, _passwordPacket.ToBytes()))
             {
                 _passwordWritingSikeres();
                 return;

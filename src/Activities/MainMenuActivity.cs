@@ -5,7 +5,6 @@ using Android.Nfc;
 using Android.OS;
 using Android.Widget;
 
-using MaterialButton.Helpers;
 using MaterialButton.Devices;
 
 using Log = Android.Util.Log;
@@ -38,6 +37,7 @@ namespace MaterialButton.Activities
 
             UserValidate();
             DeviceList = new DeviceSaveList();
+            DeviceList.ReadFromJson();
         }
 
         protected override void OnResume()

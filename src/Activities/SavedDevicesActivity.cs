@@ -82,6 +82,8 @@ namespace MaterialButton.Activities
                         return JsonConvert.DeserializeObject<CS084_BeallitasPacket>(beallitasPacket.ToString());
                     case 85:
                         return JsonConvert.DeserializeObject<CS085_BeallitasPacket>(beallitasPacket.ToString());
+                    case 97:
+                        return JsonConvert.DeserializeObject<CS097_BeallitasPacket>(beallitasPacket.ToString());
                 }
 
                 return null;

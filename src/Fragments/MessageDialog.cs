@@ -4,7 +4,6 @@ using Android.OS;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using Fragment = Android.Support.V4.App.Fragment;
 
 namespace MaterialButton.Fragments
 {

@@ -59,10 +59,10 @@ namespace MaterialButton.Activities.Devices {
 
         protected override void SetFromUserLevel() {
             switch (userLevel) {
-                case (int)UserLevel.User:
+                case USER_LEVEL_CONST.LOW_LEVEL:
                     _llAddressPanel.Visibility = Android.Views.ViewStates.Gone;
                     break;
-                case (int)UserLevel.Admin:
+                case USER_LEVEL_CONST.MED_LEVEL:
                     _llAddressPanel.Visibility = Android.Views.ViewStates.Visible;
                     break;
                 default:
@@ -74,10 +74,10 @@ namespace MaterialButton.Activities.Devices {
             base.OnActivityResult(requestCode, resultCode, data);
             if (resultCode == Result.Ok) {
                 switch (requestCode) {
-                    case (int)CS081BeallitasActivityRequest.AddressChange:
+                    case SETTING_TYPE_CONST.ADDRESS:
                         _beallitasPacket.Address = data.GetIntExtra("address", 255);
                         break;
-                    case (int)CS081BeallitasActivityRequest.WhiteTempChange:
+                    case SETTING_TYPE_CONST.WHITE_TEMP:
                         _beallitasPacket.WhiteTemp = data.GetIntExtra("whiteTemp", 0);
                         break;
                 }
@@ -136,13 +136,13 @@ namespace MaterialButton.Activities.Devices {
         private void _llWhiteTempPanel_Click(object sender, System.EventArgs e) {
             Intent callerIntent = new Intent(this, typeof(WhiteTempActivity));
             callerIntent.PutExtra("whiteTemp", _beallitasPacket.WhiteTemp);
-            this.StartActivityForResult(callerIntent, (int)CS081BeallitasActivityRequest.WhiteTempChange);
+            this.StartActivityForResult(callerIntent, SETTING_TYPE_CONST.WHITE_TEMP);
         }
 
         private void _llAddressPanel_Click(object sender, System.EventArgs e) {
             Intent callerIntent = new Intent(this, typeof(AddressActivity));
             callerIntent.PutExtra("address", _beallitasPacket.Address);
-            this.StartActivityForResult(callerIntent, (int)CS081BeallitasActivityRequest.AddressChange);
+            this.StartActivityForResult(callerIntent, SETTING_TYPE_CONST.ADDRESS);
         }
     }
 }

@@ -6,7 +6,6 @@ using Android.Views;
 using Android.Widget;
 using Android.OS;
 using MaterialButton.Activities.Settings;
-using MaterialButton.Activities.TestX;
 using MaterialButton.Devices.Common;
 using MaterialButton.Fragments;
 using Newtonsoft.Json;
@@ -255,7 +254,7 @@ namespace MaterialButton.Activities.Devices
                     case 8:
                         long longTemp = data.GetLongExtra("password", UInt32.MaxValue);
                         _beallitasPacket.Passwd = (uint)longTemp;
-                        _beallitasPacket.Available = data.GetIntExtra("Available", 0);
+                        _beallitasPacket.Available = data.GetIntExtra("available", 0);
                         if (_beallitasPacket.Passwd != UInt32.MaxValue)
                         {
                             password = _beallitasPacket.Passwd;
@@ -287,7 +286,7 @@ namespace MaterialButton.Activities.Devices
                 MainMenuActivity.DeviceList.SavedList.Add(d);
 
             deviceName = saveName;
-            SetAlCimText(FindViewById<Toolbar>(Resource.Id.alCim_toolbar), $"{deviceName} - {GetString(Resource.String.device_setting)}");
+            SetAlCimText(FindViewById<Toolbar>(Resource.Id.toolbar), $"{deviceName} - {GetString(Resource.String.device_setting)}");
 
             if (MainMenuActivity.DeviceList.WriteToJson())
             {
@@ -563,7 +562,7 @@ namespace MaterialButton.Activities.Devices
         private void _llModePanel_Click(object sender, EventArgs e)
         {
             Intent intent = new Intent(this, typeof(ModeActivity));
-            intent.PutExtra("operatingMode", _beallitasPacket.Mode);
+            intent.PutExtra("operatingMode", _beallitasPacket.Mode[_gombSorszam]);
             StartActivityForResult(intent, 0);
         }
 
@@ -577,42 +576,42 @@ namespace MaterialButton.Activities.Devices
         private void _llTurnOffDutyPanel_Click(object sender, EventArgs e)
         {
             Intent intent = new Intent(this, typeof(TurnOffDutyActivity));
-            intent.PutExtra("turnOffDuty", _beallitasPacket.TurnOffDuty);
+            intent.PutExtra("turnOffDuty", _beallitasPacket.TurnOffDuty[_gombSorszam]);
             StartActivityForResult(intent, 2);
         }
 
         private void _llDimmingMinDutyPanel_Click(object sender, EventArgs e)
         {
             Intent intent = new Intent(this, typeof(DimmingMinDutyActivity));
-            intent.PutExtra("minDuty", _beallitasPacket.DimmingMinDuty);
+            intent.PutExtra("minDuty", _beallitasPacket.DimmingMinDuty[_gombSorszam]);
             StartActivityForResult(intent, 3);
         }
 
         private void _llDimmingMaxDutyPanel_Click(object sender, EventArgs e)
         {
             Intent intent = new Intent(this, typeof(DimmingMaxDutyActivity));
-            intent.PutExtra("maxDuty", _beallitasPacket.DimmingMaxDuty);
+            intent.PutExtra("maxDuty", _beallitasPacket.DimmingMaxDuty[_gombSorszam]);
             StartActivityForResult(intent, 4);
         }
 
         private void _llDimmingTimePanel_Click(object sender, EventArgs e)
         {
             Intent intent = new Intent(this, typeof(DimmingTimeActivity));
-            intent.PutExtra("dimmingTime", _beallitasPacket.DimmingTime);
+            intent.PutExtra("dimmingTime", _beallitasPacket.DimmingTime[_gombSorszam]);
             StartActivityForResult(intent, 5);
         }
 
         private void _llSwitchingTimePanel_Click(object sender, EventArgs e)
         {
             Intent intent = new Intent(this, typeof(SwitchingTimeActivity));
-            intent.PutExtra("switchingTime", _beallitasPacket.SwitchingTime);
+            intent.PutExtra("switchingTime", _beallitasPacket.SwitchingTime[_gombSorszam]);
             StartActivityForResult(intent, 6);
         }
 
         private void _llAddressPanel_Click(object sender, EventArgs e)
         {
             Intent intent = new Intent(this, typeof(AddressActivity));
-            intent.PutExtra("address", _beallitasPacket.Address);
+            intent.PutExtra("address", _beallitasPacket.Address[_gombSorszam]);
             StartActivityForResult(intent, 7);
         }
 
@@ -627,7 +626,7 @@ namespace MaterialButton.Activities.Devices
         private void _llTimerPanel_Click(object sender, EventArgs e)
         {
             Intent intent = new Intent(this, typeof(TimerActivity));
-            intent.PutExtra("timer", _beallitasPacket.Timer);
+            intent.PutExtra("timer", _beallitasPacket.Timer[_gombSorszam]);
             StartActivityForResult(intent, 9);
         }
 

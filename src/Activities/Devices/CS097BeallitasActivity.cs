@@ -230,7 +230,7 @@ namespace MaterialButton.Activities.Devices
                 MainMenuActivity.DeviceList.SavedList.Add(saveDevice);
 
             deviceName = saveName;
-            SetAlCimText(FindViewById<Toolbar>(Resource.Id.cs097beallitas_tbAlCim), string.Format("{0} - {1}", deviceName, GetString(Resource.String.cs097_alCim)));
+            SetAlCimText(FindViewById<Toolbar>(Resource.Id.toolbar), string.Format("{0} - {1}", deviceName, GetString(Resource.String.cs097_alCim)));
 
             if (MainMenuActivity.DeviceList.WriteToJson())
                 new MessageDialog().Show(FragmentManager, GetString(Resource.String.DialogMentesSuccessful));
