@@ -112,7 +112,8 @@ namespace Android.Content
         public Intent PutExtra(string name, long value) { return _put(name, value); }
         public Intent PutExtra(string name, string value) { return _put(name, value); }
 
-        internal Intent Put(string name, object value) { return _put(name, value); }
+        public Intent PutExtra(string name, IParcelable value) { return _put(name, value); }
+        public Intent PutExtra(string name, IParcelable[] value) { return _put(name, value); }
 
         private Intent _put(string name, object value)
         {

@@ -481,10 +481,10 @@ namespace Emulator
                 return;
             }
             var intent = new Intent(action);
-            intent.Put(NfcAdapter.ExtraTag, tag);
+            intent.PutExtra(NfcAdapter.ExtraTag, tag);
             if (message != null)
             {
-                intent.Put(NfcAdapter.ExtraNdefMessages, new IParcelable[] { message });
+                intent.PutExtra(NfcAdapter.ExtraNdefMessages, new IParcelable[] { message });
             }
             target.PerformNewIntent(intent);
         }
