@@ -23,8 +23,7 @@ namespace Android.App
     public enum Result
     {
         Canceled = 0,
-        Ok = -1,
-        FirstUser = 1
+        Ok = -1
     }
 
     public class Application : Context
@@ -153,17 +152,11 @@ namespace Android.App
 
     public class ActionBar : Java.Lang.Object
     {
-        internal bool Hidden { get; private set; }
-
         public void SetIcon(Drawable icon) { }
         public void SetDisplayUseLogoEnabled(bool useLogo) { }
         public void SetDisplayShowHomeEnabled(bool showHome) { }
         public void SetBackgroundDrawable(Drawable d) { }
-
-        public void Hide()
-        {
-            Hidden = true;
-        }
+        public void Hide() { }
     }
 
     public class FragmentManager : Java.Lang.Object
@@ -179,8 +172,6 @@ namespace Android.App
     public class Fragment : Java.Lang.Object
     {
         public string Tag { get; internal set; }
-
-        public Activity Activity { get; internal set; }
 
         public string GetString(int resId)
         {
@@ -231,9 +222,8 @@ namespace Android.App
 
         public virtual void OnCancel(IDialogInterface dialog) { }
 
-        internal void Attach(Activity activity, string tag)
+        internal void Attach(string tag)
         {
-            Activity = activity;
             Tag = tag;
             Dialog = new Dialog();
         }
@@ -241,7 +231,6 @@ namespace Android.App
 
     public class AlertDialog : Dialog
     {
-        internal string Title { get; set; }
         internal string Message { get; set; }
         internal bool Cancelable { get; set; } = true;
         internal string PositiveText { get; set; }
@@ -259,7 +248,6 @@ namespace Android.App
 
             public Builder SetTitle(string title)
             {
-                _dialog.Title = title;
                 return this;
             }
 

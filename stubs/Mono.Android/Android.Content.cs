@@ -100,11 +100,8 @@ namespace Android.Content
 
         internal Type Component { get; private set; }
 
-        internal ActivityFlags Flags { get; private set; }
-
         public Intent AddFlags(ActivityFlags flags)
         {
-            Flags |= flags;
             return this;
         }
 
@@ -180,16 +177,12 @@ namespace Android.Content
         internal string DataType { get; private set; }
     }
 
+    /// <summary>Names the caller of an activity started for a result.</summary>
     public sealed class ComponentName : Java.Lang.Object
     {
-        public ComponentName(string pkg, string cls)
+        internal ComponentName()
         {
-            PackageName = pkg;
-            ClassName = cls;
         }
-
-        public string PackageName { get; private set; }
-        public string ClassName { get; private set; }
     }
 
     public interface IDialogInterface
@@ -198,12 +191,6 @@ namespace Android.Content
 
     public class DialogClickEventArgs : EventArgs
     {
-        public DialogClickEventArgs(int which)
-        {
-            Which = which;
-        }
-
-        public int Which { get; private set; }
     }
 
     public interface ISharedPreferences
@@ -301,13 +288,11 @@ namespace Android.Content.PM
 {
     public enum ScreenOrientation
     {
-        Unspecified = -1,
         Portrait = 1
     }
 
     public enum LaunchMode
     {
-        Multiple = 0,
         SingleTop = 1
     }
 
@@ -319,7 +304,6 @@ namespace Android.Content.PM
 
     public class PackageInfo : Java.Lang.Object
     {
-        public string PackageName { get; internal set; }
         public string VersionName { get; internal set; }
     }
 
@@ -331,19 +315,7 @@ namespace Android.Content.PM
 
         public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
         {
-            var res = Phone.Current.Res;
-            if (packageName != res.PackageName)
-            {
-                throw new NameNotFoundException(packageName);
-            }
-            return new PackageInfo { PackageName = res.PackageName, VersionName = res.VersionName };
-        }
-
-        public class NameNotFoundException : Exception
-        {
-            public NameNotFoundException(string name) : base(name)
-            {
-            }
+            return new PackageInfo { VersionName = Phone.Current.Res.VersionName };
         }
     }
 }

@@ -57,11 +57,8 @@ namespace Android.Graphics.Drawables
         /// <summary>The resource name the drawable was loaded from, or null.</summary>
         internal string Name { get; private set; }
 
-        internal int? Tint { get; private set; }
-
         public virtual void SetTint(int tintColor)
         {
-            Tint = tintColor;
         }
 
         public override string ToString()

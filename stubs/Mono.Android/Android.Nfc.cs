@@ -66,7 +66,7 @@ namespace Android.Nfc
         /// <summary>The NDEF message bytes the tag holds now; null for a blank tag.</summary>
         public byte[] Message { get; internal set; }
 
-        public bool ReadOnly { get; private set; }
+        internal bool ReadOnly { get; private set; }
 
         public byte[] GetId()
         {
@@ -129,8 +129,6 @@ namespace Android.Nfc
 
     public sealed class NdefRecord : Java.Lang.Object
     {
-        public const short TnfEmpty = 0;
-        public const short TnfWellKnown = 1;
         public const short TnfMimeMedia = 2;
         public const short TnfExternalType = 4;
 

@@ -39,12 +39,9 @@ namespace Android.Views
 
     public class KeyEvent : Java.Lang.Object
     {
-        internal KeyEvent(Keycode keyCode)
+        internal KeyEvent()
         {
-            KeyCode = keyCode;
         }
-
-        public Keycode KeyCode { get; private set; }
     }
 
     public sealed class MotionEvent : Java.Lang.Object
@@ -152,7 +149,6 @@ namespace Android.Views
             }
 
             public MotionEvent Event { get; private set; }
-            public bool Handled { get; set; }
         }
     }
 

@@ -33,8 +33,6 @@ namespace Android.Widget
             }
         }
 
-        internal Color? TextColor { get; private set; }
-
         /// <summary>The drawable at the end of the text, if one was set.</summary>
         internal Drawable EndDrawable { get; private set; }
 
@@ -45,10 +43,7 @@ namespace Android.Widget
             Text = _text + text;
         }
 
-        public void SetTextColor(Color color)
-        {
-            TextColor = color;
-        }
+        public void SetTextColor(Color color) { }
 
         public void SetCompoundDrawablesRelativeWithIntrinsicBounds(Drawable start, Drawable top, Drawable end, Drawable bottom)
         {
@@ -83,17 +78,12 @@ namespace Android.Widget
         /// <summary>The name of the drawable resource shown, or null.</summary>
         internal string ImageName { get; private set; }
 
-        internal int Alpha { get; private set; } = 255;
-
         public void SetImageResource(int resId)
         {
             ImageName = Phone.Current.Res.GetDrawable(resId).ToString();
         }
 
-        public void SetAlpha(int alpha)
-        {
-            Alpha = alpha;
-        }
+        public void SetAlpha(int alpha) { }
     }
 
     public class ImageButton : ImageView
@@ -135,7 +125,7 @@ namespace Android.Widget
                 _max = Math.Max(0, value);
                 if (_progress > _max)
                 {
-                    _set(_max, false);
+                    _set(_max);
                 }
             }
         }
@@ -144,7 +134,7 @@ namespace Android.Widget
         public int Progress
         {
             get { return _progress; }
-            set { _set(value, false); }
+            set { _set(value); }
         }
 
         public Drawable Thumb
@@ -154,12 +144,7 @@ namespace Android.Widget
 
         public event EventHandler<ProgressChangedEventArgs> ProgressChanged;
 
-        internal void SetProgressFromUser(int progress)
-        {
-            _set(progress, true);
-        }
-
-        private void _set(int progress, bool fromUser)
+        private void _set(int progress)
         {
             progress = Math.Min(Math.Max(progress, 0), _max);
             if (progress == _progress)
@@ -169,22 +154,18 @@ namespace Android.Widget
             _progress = progress;
             if (ProgressChanged != null)
             {
-                ProgressChanged(this, new ProgressChangedEventArgs(this, progress, fromUser));
+                ProgressChanged(this, new ProgressChangedEventArgs(progress));
             }
         }
 
         public class ProgressChangedEventArgs : EventArgs
         {
-            internal ProgressChangedEventArgs(SeekBar seekBar, int progress, bool fromUser)
+            internal ProgressChangedEventArgs(int progress)
             {
-                SeekBar = seekBar;
                 Progress = progress;
-                FromUser = fromUser;
             }
 
-            public SeekBar SeekBar { get; private set; }
             public int Progress { get; private set; }
-            public bool FromUser { get; private set; }
         }
     }
 
@@ -197,8 +178,6 @@ namespace Android.Widget
         {
         }
 
-        public int MinValue { get; set; }
-
         public int MaxValue
         {
             get { return _maxValue; }
@@ -209,11 +188,11 @@ namespace Android.Widget
             }
         }
 
-        /// <summary>Clamped to MinValue..MaxValue.</summary>
+        /// <summary>Clamped to 0..MaxValue.</summary>
         public int Value
         {
             get { return _value; }
-            set { _value = Math.Min(Math.Max(value, MinValue), _maxValue); }
+            set { _value = Math.Min(Math.Max(value, 0), _maxValue); }
         }
     }
 
@@ -252,13 +231,11 @@ namespace Android.Widget
             }
 
             public IMenuItem Item { get; private set; }
-            public bool Handled { get; set; }
         }
     }
 
     public enum ToastLength
     {
-        Short = 0,
         Long = 1
     }
 

@@ -128,7 +128,7 @@ namespace Emulator
             View v = _tappable(id);
             if (v is SeekBar)
             {
-                _run(() => ((SeekBar)v).SetProgressFromUser(value));
+                _run(() => ((SeekBar)v).Progress = value);
             }
             else if (v is NumberPicker)
             {
@@ -185,7 +185,7 @@ namespace Emulator
                 }
                 return;
             }
-            _run(() => top.Activity.OnKeyUp(Keycode.Back, new KeyEvent(Keycode.Back)));
+            _run(() => top.Activity.OnKeyUp(Keycode.Back, new KeyEvent()));
         }
 
         public void SetNfc(bool on)
@@ -275,7 +275,7 @@ namespace Emulator
                 {
                     return;
                 }
-                fragment.Attach(activity, tag);
+                fragment.Attach(tag);
                 var shown = new ShownDialog { Fragment = fragment };
                 shown.Root = fragment.OnCreateView(new LayoutInflater(activity), null, null);
                 owner.Dialogs.Add(shown);
@@ -294,7 +294,7 @@ namespace Emulator
                 {
                     if (alert.PositiveHandler != null)
                     {
-                        alert.PositiveHandler(alert, new DialogClickEventArgs(-1));
+                        alert.PositiveHandler(alert, new DialogClickEventArgs());
                     }
                     activity.Record.Dialogs.Remove(shown);
                 };
@@ -363,9 +363,7 @@ namespace Emulator
             var record = new ActivityRecord { Activity = activity, Caller = caller, RequestCode = requestCode, FromShell = fromShell };
             if (requestCode >= 0)
             {
-                record.CallingComponent = fromShell
-                    ? new ComponentName("com.android.shell", "Phone")
-                    : new ComponentName(Res.PackageName, caller.Activity.GetType().FullName);
+                record.CallingComponent = new ComponentName();
             }
             activity.Record = record;
 
