@@ -77,6 +77,20 @@ namespace Android.Nfc
         {
             return new[] { "android.nfc.tech.NfcA", Message == null ? "android.nfc.tech.NdefFormatable" : "android.nfc.tech.Ndef" };
         }
+
+        /// <summary>Replaces the tag's whole message, through a connected Ndef or NdefFormatable.</summary>
+        internal void Store(NdefMessage msg, bool connected)
+        {
+            if (!connected)
+            {
+                throw new InvalidOperationException("Call connect() first!");
+            }
+            if (ReadOnly)
+            {
+                throw new IOException("the tag is read-only");
+            }
+            Message = msg.ToByteArray();
+        }
     }
 
     public sealed class NdefMessage : Java.Lang.Object, IParcelable
@@ -285,18 +299,9 @@ namespace Android.Nfc.Tech
             _connected = true;
         }
 
-        /// <summary>Replaces the tag's whole message.</summary>
         public void WriteNdefMessage(NdefMessage msg)
         {
-            if (!_connected)
-            {
-                throw new InvalidOperationException("Call connect() first!");
-            }
-            if (_tag.ReadOnly)
-            {
-                throw new IOException("the tag is read-only");
-            }
-            _tag.Message = msg.ToByteArray();
+            _tag.Store(msg, _connected);
         }
     }
 
@@ -324,15 +329,7 @@ namespace Android.Nfc.Tech
         /// <summary>Formats the tag and writes its first message in one step.</summary>
         public void Format(NdefMessage firstMessage)
         {
-            if (!_connected)
-            {
-                throw new InvalidOperationException("Call connect() first!");
-            }
-            if (_tag.ReadOnly)
-            {
-                throw new IOException("the tag is read-only");
-            }
-            _tag.Message = firstMessage.ToByteArray();
+            _tag.Store(firstMessage, _connected);
         }
     }
 }
