@@ -47,7 +47,7 @@ namespace Android.App
         /// <summary>Who started this activity for a result; null when it was not started for one.</summary>
         public ComponentName CallingActivity
         {
-            get { return Record == null ? null : Record.CallingComponent; }
+            get { return Record == null || Record.RequestCode < 0 ? null : new ComponentName(); }
         }
 
         public Window Window

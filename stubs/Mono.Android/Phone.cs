@@ -21,7 +21,6 @@ namespace Emulator
     {
         public Activity Activity;
         public ActivityRecord Caller;
-        public ComponentName CallingComponent;
         public int RequestCode = -1;
         public bool FromShell;
         public Result ResultCode = Result.Canceled;
@@ -361,10 +360,6 @@ namespace Emulator
             var activity = (Activity)Activator.CreateInstance(intent.Component);
             activity.Intent = intent;
             var record = new ActivityRecord { Activity = activity, Caller = caller, RequestCode = requestCode, FromShell = fromShell };
-            if (requestCode >= 0)
-            {
-                record.CallingComponent = new ComponentName();
-            }
             activity.Record = record;
 
             ActivityRecord below = _stack.Count == 0 ? null : _stack[_stack.Count - 1];
