@@ -214,8 +214,8 @@ namespace Emulator
                 ?? _visible(_frontRoot()).OfType<TextView>().FirstOrDefault(v => v.IdName == null && v.Text == idOrText);
         }
 
-        /// <summary>The screen as text: the activity and its title, its views, dialogs, then the
-        /// toasts, alerts and results since the last call.</summary>
+        /// <summary>The screen as text: the activity and its title, its views, its dialogs and
+        /// alerts, then the toasts, results and crashes since the last call.</summary>
         public string Screen()
         {
             var sb = new StringBuilder();
