@@ -273,15 +273,28 @@ namespace Android.Nfc
 
 namespace Android.Nfc.Tech
 {
-    /// <summary>An NDEF-formatted tag; Get gives null for a blank one.</summary>
-    public sealed class Ndef : Java.Lang.Object
+    /// <summary>What Ndef and NdefFormatable share, as on Android: the tag and the connection.</summary>
+    public abstract class BasicTagTechnology : Java.Lang.Object
     {
-        private readonly Tag _tag;
-        private bool _connected;
-
-        private Ndef(Tag tag)
+        internal BasicTagTechnology(Tag tag)
         {
-            _tag = tag;
+            Tag = tag;
+        }
+
+        internal Tag Tag { get; private set; }
+        internal bool Connected { get; private set; }
+
+        public void Connect()
+        {
+            Connected = true;
+        }
+    }
+
+    /// <summary>An NDEF-formatted tag; Get gives null for a blank one.</summary>
+    public sealed class Ndef : BasicTagTechnology
+    {
+        private Ndef(Tag tag) : base(tag)
+        {
         }
 
         public static Ndef Get(Tag tag)
@@ -291,29 +304,20 @@ namespace Android.Nfc.Tech
 
         public bool IsWritable
         {
-            get { return !_tag.ReadOnly; }
-        }
-
-        public void Connect()
-        {
-            _connected = true;
+            get { return !Tag.ReadOnly; }
         }
 
         public void WriteNdefMessage(NdefMessage msg)
         {
-            _tag.Store(msg, _connected);
+            Tag.Store(msg, Connected);
         }
     }
 
     /// <summary>A blank tag that can be formatted for NDEF; Get gives null for one already formatted.</summary>
-    public sealed class NdefFormatable : Java.Lang.Object
+    public sealed class NdefFormatable : BasicTagTechnology
     {
-        private readonly Tag _tag;
-        private bool _connected;
-
-        private NdefFormatable(Tag tag)
+        private NdefFormatable(Tag tag) : base(tag)
         {
-            _tag = tag;
         }
 
         public static NdefFormatable Get(Tag tag)
@@ -321,15 +325,10 @@ namespace Android.Nfc.Tech
             return tag.Message == null ? new NdefFormatable(tag) : null;
         }
 
-        public void Connect()
-        {
-            _connected = true;
-        }
-
         /// <summary>Formats the tag and writes its first message in one step.</summary>
         public void Format(NdefMessage firstMessage)
         {
-            _tag.Store(firstMessage, _connected);
+            Tag.Store(firstMessage, Connected);
         }
     }
 }
