@@ -77,7 +77,7 @@ namespace Android.Content
         Private = 0
     }
 
-    public class Intent : Java.Lang.Object, IParcelable
+    public class Intent : Java.Lang.Object
     {
         private readonly Dictionary<string, object> _extras = new Dictionary<string, object>();
         private readonly List<string> _order = new List<string>();

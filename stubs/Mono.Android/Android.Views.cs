@@ -74,7 +74,7 @@ namespace Android.Views
 
         public ViewStates Visibility { get; set; }
 
-        public virtual bool Enabled { get; set; }
+        public bool Enabled { get; set; }
 
         /// <summary>Size in dp, from the layout's layout_width and layout_height.</summary>
         public int Width { get; internal set; }
