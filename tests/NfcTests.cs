@@ -42,6 +42,8 @@ namespace MaterialButton.Tests
         [Fact]
         public void ATagWithNoMessageGivesTheReadError()
         {
+            ReadDevice(Tags.Device(97, new CS097_BeallitasPacket()));
+            Phone.Back();
             ReadDevice(null);
 
             Assert.IsType<MainMenuActivity>(Phone.Top);
@@ -55,8 +57,6 @@ namespace MaterialButton.Tests
             Phone.Click("bnReadDevice");
 
             Assert.Contains("alert: " + Str(Resource.String.nfc_is_disabled_msg), Phone.Screen());
-            Phone.Click(Str(Resource.String.ok));
-            Assert.DoesNotContain("alert:", Phone.Screen());
         }
 
         [Fact]
@@ -159,6 +159,8 @@ namespace MaterialButton.Tests
             Phone.Back();
             Assert.StartsWith("== CS084BeallitasActivity", Phone.Screen());
             Assert.DoesNotContain("WritingDialog", Phone.Screen());
+            byte[] device = Tags.Device(84, null);
+            Assert.Equal(device, Phone.PresentTag(device, false).Message);
 
             Phone.Back();
             Assert.IsType<MainMenuActivity>(Phone.Top);

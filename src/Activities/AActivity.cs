@@ -398,6 +398,8 @@ namespace MaterialButton.Activities
         private void _readingLogic(Tag tag, Intent intent)
         {
             Log.Debug("12345", "_readingLogic");
+            _readIntent = null;
+            _isJelszavas = false;
             
             byte[] T = _comm.Read(intent, tag);
             
@@ -523,6 +525,7 @@ namespace MaterialButton.Activities
             Log.Info("12345", "_startWriting");
 
             _writingDialog = new WritingDialog();
+            _writingDialog.DialogClosed += delegate { _stopWriting(); };
             _writingDialog.Show(FragmentManager, GetString(Resource.String.writing));
 
             _programAllapot = PROGRAM_ALLAPOT_CONST.IRAS;
