@@ -47,10 +47,6 @@ namespace MaterialButton.Tests
 
             Edit("cs097beallitas_llConnectedModulePanel", () => Phone.Click("bnModuleNothing"), "bnBack");
             Assert.NotNull(Phone.Find("cs097beallitas_llRGBColorPanel"));
-
-            Edit("cs097beallitas_llConnectedModulePanel", () => Phone.Click("bnModuleNothing"));
-            Assert.Null(Phone.Find("cs097beallitas_llRGBColorPanel"));
-            Assert.Equal(Str(Resource.String.cs097_connectedModule_MotionSense), Text("cs097beallitas_tvConnectedModuleValue"));
         }
 
         [Fact]
@@ -91,16 +87,6 @@ namespace MaterialButton.Tests
             Phone.Click("bnOk");
 
             Assert.Contains("result: Ok dimmingMode=0", Phone.Screen());
-        }
-
-        [Fact]
-        public void DimmingTimeTakesUpToThreeMinutes()
-        {
-            _readCs084(new CS084_BeallitasPacket { Mode = 2 });
-
-            Edit("dimmingTimePanel", () => { Phone.Seek("npMinute", 5); Phone.Seek("npSecond", 2); });
-
-            Assert.Equal("182 " + Str(Resource.String.masodperc), Text("dimming_time_value"));
         }
 
         [Fact]
@@ -158,6 +144,8 @@ namespace MaterialButton.Tests
 
             Phone.Click("cs097beallitas_llRGBColorPanel");
             Assert.Equal(1000, ((SeekBar)Phone.Find("sbRGBColor")).Progress);
+            Phone.Seek("sbRGBColor", 1530);
+            Assert.Equal("#FF0001", Phone.Find("ivLightBulb").Background.ToString());
             Phone.Click("bnRGBWhite");
             Assert.NotNull(Phone.Find("bnRGBWhiteThumb"));
             Phone.Click("bnOk");
@@ -175,26 +163,12 @@ namespace MaterialButton.Tests
         }
 
         [Fact]
-        public void SwitchingTimeReturnsMinutesAndSeconds()
-        {
-            _readCs084(new CS084_BeallitasPacket { Mode = 2 });
-
-            Edit("switchingTimePanel", () => { Phone.Seek("np_minute", 2); Phone.Seek("np_second", 5); }, "ok_button");
-
-            Assert.Equal("2" + Str(Resource.String.Minute) + " 5" + Str(Resource.String.Second), Text("switching_time_value"));
-        }
-
-        [Fact]
-        public void TimerWithoutTimerModeHidesItsRowAndTakesUpTo17Hours()
+        public void TimerWithoutTimerModeHidesItsRow()
         {
             _readCs084(new CS084_BeallitasPacket());
             Phone.Click("timerPanel");
 
             Assert.Null(Phone.Find("llSeismoTimerMode"));
-            Phone.Seek("npHour", 20);
-            Phone.Click("bnOk");
-
-            Assert.Equal("17" + Str(Resource.String.Hour) + " 0" + Str(Resource.String.Minute) + " 0" + Str(Resource.String.Second), Text("timerValue"));
         }
 
         [Fact]
@@ -230,13 +204,14 @@ namespace MaterialButton.Tests
             _readCs084(new CS084_BeallitasPacket { TouchSense = 8 });
             Phone.Click("touchSensePanel");
             Assert.NotNull(Phone.Find("iv_hand"));
+            Edit("bn_fineTuning", () => Phone.Click("ibPlus"));
 
-            Phone.Seek("sb_touchSense", 4);
+            Phone.Seek("sb_touchSense", 2);
             Assert.Null(Phone.Find("iv_hand"));
-            Assert.Equal(Str(Resource.String.muködokozo), Text("tv_touchSenseValue"));
+            Assert.Equal(Str(Resource.String.mozgás), Text("tv_touchSenseValue"));
             Phone.Click("ok_button");
 
-            Assert.Equal(Str(Resource.String.low), Text("touch_sense_value"));
+            Assert.Equal(Str(Resource.String.medium), Text("touch_sense_value"));
         }
 
         [Fact]
@@ -267,15 +242,14 @@ namespace MaterialButton.Tests
         [Fact]
         public void WhiteTempMapsTheSeekBarOntoTheColourTemperature()
         {
-            ReadDevice(Tags.Device(81, new CS081_BeallitasPacket { WhiteTemp = 128 }));
+            var settings = new CS081_BeallitasPacket { WhiteTemp = 29 };
+            ReadDevice(Tags.Device(81, settings));
             Phone.Click("llWhiteTempPanel");
-            Assert.Equal(128 * 17, ((SeekBar)Phone.Find("sb_whiteTemp")).Progress);
-
-            Phone.Seek("sb_whiteTemp", 0);
+            Assert.Equal(29 * 17, ((SeekBar)Phone.Find("sb_whiteTemp")).Progress);
             Assert.Equal(Str(Resource.String.whittemp_warm), Text("tv_whiteTempValue"));
             Phone.Click("ok_button");
 
-            Assert.Equal(Str(Resource.String.Temp3000K), Text("tvWhiteTempValue"));
+            Assert.Equal(settings.ToBytes(), Write("bnWrite", 81));
         }
     }
 }

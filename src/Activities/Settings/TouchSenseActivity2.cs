@@ -191,6 +191,7 @@ namespace MaterialButton.Activities.Settings
 
                     _isManualChange = false;
                     _Feltolt();
+                    _isManualChange = true;
 
                     break;
             }

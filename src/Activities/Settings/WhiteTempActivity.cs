@@ -56,7 +56,7 @@ namespace MaterialButton.Activities.Settings
         {
             int progress = _sbWhiteTemp.Progress;
             _KelvinToRGB(progress + 2000);
-            _whiteTemp = progress == 0 ? 0 : (int)(257 / ((double)_sbWhiteTemp.Max / progress));
+            _whiteTemp = progress == 0 ? 0 : (int)Math.Round(257 / ((double)_sbWhiteTemp.Max / progress));
             _ChangeValueText();
         }
 
