@@ -129,7 +129,10 @@ namespace MaterialButton.Tests
                 : deviceType == 85 ? (Devices.Common.APacket)new CS085_BeallitasPacket() : new CS097_BeallitasPacket()));
 
             Assert.Null(Phone.Find(addressPanel));
-            Assert.Null(modulePanel == null ? null : Phone.Find(modulePanel));
+            if (modulePanel != null)
+            {
+                Assert.Null(Phone.Find(modulePanel));
+            }
         }
 
         [Fact]

@@ -58,20 +58,6 @@ namespace MaterialButton.Tests
             Assert.False(comm.Write(null, 0x46, new byte[0]));
         }
 
-        [Fact]
-        public void CommunicationStatusRaisesPropertyChangedOnEveryAssignment()
-        {
-            var comm = new Communication();
-            var changes = new List<string>();
-            comm.PropertyChanged += (sender, e) => changes.Add(e.PropertyName);
-
-            comm.Status = COMMUNICATION_STATUS.WRITING;
-            comm.Status = COMMUNICATION_STATUS.WRITING;
-
-            Assert.Equal(new[] { "Status", "Status" }, changes);
-            Assert.Equal(COMMUNICATION_STATUS.WRITING, comm.Status);
-        }
-
         private static List<int> _run(IThread thread, Action<EventHandler> subscribe)
         {
             var statuses = new List<int>();

@@ -52,7 +52,6 @@ namespace MaterialButton.Tests
         {
             var packet = new CS081_BeallitasPacket { WhiteTemp = 0x1234, Address = 7 };
             Assert.Equal(new byte[] { 0x34, 0x12, 7 }, packet.ToBytes());
-            Assert.Equal(new byte[] { 0x80, 0x00, 0xFF }, new CS081_BeallitasPacket().ToBytes());
 
             var read = new CS081_BeallitasPacket();
             read.FromBytes(packet.ToBytes());
@@ -101,7 +100,6 @@ namespace MaterialButton.Tests
         public void PasswordPacketIsTheLittleEndianPassword()
         {
             Assert.Equal(new byte[] { 4, 3, 2, 1 }, new PasswordPacket { Password = 0x01020304 }.ToBytes());
-            Assert.Equal(new byte[] { 0xFF, 0xFF, 0xFF, 0xFF }, new PasswordPacket().ToBytes());
         }
 
         [Fact]

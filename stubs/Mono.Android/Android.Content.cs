@@ -82,10 +82,6 @@ namespace Android.Content
         private readonly Dictionary<string, object> _extras = new Dictionary<string, object>();
         private readonly List<string> _order = new List<string>();
 
-        public Intent()
-        {
-        }
-
         public Intent(string action)
         {
             Action = action;

@@ -87,8 +87,8 @@ namespace Emulator
             _run(() => _start(null, new Intent(Application, main), -1, false));
         }
 
-        /// <summary>Starts an activity of the app directly, as `am start` does, with int extras; the
-        /// phone itself is the caller, so its result is shown as a "result:" line.</summary>
+        /// <summary>Starts an activity of the app for a result, as a calling screen would, with int
+        /// extras; the phone itself is the caller, so its result is shown as a "result:" line.</summary>
         public void Start(string className, IDictionary<string, int> extras)
         {
             Type type = _app.GetTypes().FirstOrDefault(t => typeof(Activity).IsAssignableFrom(t) && !t.IsAbstract && (t.Name == className || t.FullName == className));
