@@ -169,10 +169,17 @@ namespace MaterialButton
 
                             Log.Info("12345", "Connecting...");
                             // Connect must come before WriteNdefMessage, and the write replaces
-                            // the tag's whole NDEF message.
+                            // the tag's whole NDEF message; the connection is closed either way.
                             ndef.Connect();
-                            Log.Info("12345", "Writing...");
-                            ndef.WriteNdefMessage(newMessage);
+                            try
+                            {
+                                Log.Info("12345", "Writing...");
+                                ndef.WriteNdefMessage(newMessage);
+                            }
+                            finally
+                            {
+                                ndef.Close();
+                            }
 
                             return true;
                         }
@@ -189,8 +196,15 @@ namespace MaterialButton
                             var ndefMessage = _createNdefMessage(parancs, packet);
                             Log.Info("12345", "Connecting...");
                             format.Connect();
-                            Log.Info("12345", "Writing...");
-                            format.Format(ndefMessage);
+                            try
+                            {
+                                Log.Info("12345", "Writing...");
+                                format.Format(ndefMessage);
+                            }
+                            finally
+                            {
+                                format.Close();
+                            }
 
                             return true;
                         }

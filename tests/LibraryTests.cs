@@ -53,6 +53,9 @@ namespace MaterialButton.Tests
             _assertWritten(tag.Message, 0x46, new byte[] { 7, 8 });
             Assert.True(comm.Write(blank, 0x60, new byte[] { 1, 2, 3, 4 }));
             _assertWritten(blank.Message, 0x60, new byte[] { 1, 2, 3, 4 });
+            // Each write closes its connection, so the same tag takes the next one.
+            Assert.True(comm.Write(tag, 0x60, new byte[] { 1, 2, 3, 4 }));
+            Assert.True(comm.Write(blank, 0x46, new byte[] { 7, 8 }));
             Assert.False(comm.Write(readOnly, 0x46, new byte[] { 7, 8 }));
             Assert.Equal(_message(1), readOnly.Message);
             Assert.False(comm.Write(null, 0x46, new byte[0]));

@@ -75,6 +75,11 @@ namespace MaterialButton.Tests
             Assert.Equal(MATERIAL_BUTTON_PARANCS_CONST.PASSWORD_SEND, written.Parancs);
             Assert.Equal(new byte[] { 0xD2, 0x04, 0x00, 0x00 }, written.Adat);
             Assert.IsType<CS084BeallitasActivity>(Phone.Top);
+
+            // PasswordWrite hands its own packet to the next tag.
+            ((AActivity)Phone.Top).PasswordWrite(new byte[] { 0x2E, 0x16, 0x00, 0x00 });
+            tag = Phone.PresentTag(Tags.Device(84, null), false);
+            Assert.Equal(new byte[] { 0x2E, 0x16, 0x00, 0x00 }, Tags.Written(tag.Message).Adat);
         }
 
         [Theory]

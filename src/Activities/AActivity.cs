@@ -492,7 +492,7 @@ namespace MaterialButton.Activities
                                     break;
                             }
 
-                            _readIntent.PutExtra("idPacket", JsonConvert.SerializeObject(_idPacket));
+                            _readIntent?.PutExtra("idPacket", JsonConvert.SerializeObject(_idPacket));
                             break;
 
                         default:
@@ -587,6 +587,7 @@ namespace MaterialButton.Activities
         {
             try
             {
+                _passwordPacket.Password = BitConverter.ToUInt32(data, 0);
 
                 if (_checkNFC() == false) { return; }
                 _startPasswordWriting();

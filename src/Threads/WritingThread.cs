@@ -2,7 +2,7 @@
  * Writes one command packet to an NFC tag on a background thread and reports progress through
  * StatusChanged. ThreadProcess calls _WriteToTag, which takes the Ndef path for tags already
  * formatted as NDEF or the NdefFormatable path for unformatted ones. Either path builds a
- * two-record message, connects with up to three attempts and writes. Status moves to 4 while
+ * two-record message, connects with up to three attempts, writes and closes. Status moves to 4 while
  * connecting and 5 while writing, then to 8 if the write returned true or 9 otherwise. Stop runs
  * afterwards whatever happened.
  */
@@ -123,9 +123,16 @@ namespace MaterialButton.Threads
                             Status = 4;
                             _NdefConnectLogic(ndef);
 
-                            Log.Info("12345", "Writing...");
-                            Status = 5;
-                            ndef.WriteNdefMessage(message);
+                            try
+                            {
+                                Log.Info("12345", "Writing...");
+                                Status = 5;
+                                ndef.WriteNdefMessage(message);
+                            }
+                            finally
+                            {
+                                ndef.Close();
+                            }
                             return true;
                         }
                     }
@@ -142,11 +149,18 @@ namespace MaterialButton.Threads
                             Status = 4;
                             _NdefFormatConnectLogic(ndefFormat);
 
-                            Log.Info("12345", "Writing...");
-                            Status = 5;
-                            // Format both formats the tag as NDEF and writes the message in one
-                            // call, so no separate WriteNdefMessage is needed.
-                            ndefFormat.Format(message);
+                            try
+                            {
+                                Log.Info("12345", "Writing...");
+                                Status = 5;
+                                // Format both formats the tag as NDEF and writes the message in one
+                                // call, so no separate WriteNdefMessage is needed.
+                                ndefFormat.Format(message);
+                            }
+                            finally
+                            {
+                                ndefFormat.Close();
+                            }
                             return true;
                         }
                         else

@@ -68,6 +68,9 @@ namespace Android.Nfc
 
         internal bool ReadOnly { get; private set; }
 
+        /// <summary>Whether a technology holds the connection: as on Android, one at a time until it closes.</summary>
+        internal bool Connected { get; set; }
+
         public byte[] GetId()
         {
             return (byte[])_id.Clone();
@@ -286,7 +289,19 @@ namespace Android.Nfc.Tech
 
         public void Connect()
         {
-            Connected = true;
+            if (Tag.Connected)
+            {
+                throw new InvalidOperationException("Close other technology first!");
+            }
+            Tag.Connected = Connected = true;
+        }
+
+        public void Close()
+        {
+            if (Connected)
+            {
+                Tag.Connected = Connected = false;
+            }
         }
     }
 
