@@ -119,7 +119,7 @@ namespace MaterialButton.Activities
 
             if (_isOk)
             {
-                DialogClosed?.Invoke(this, new DialogEventArgs() { ReturnValue = _etSaveName.Text });
+                DialogClosed?.Invoke(this, new DialogEventArgs() { ReturnValue = _etSaveName.Text.Trim() });
             }
             else
             {

@@ -87,6 +87,7 @@ namespace MaterialButton.Activities.Devices {
 
         protected override void SaveDevice(string saveName) {
             _beallitasPacket_backup = _beallitasPacket.Clone() as CS081_BeallitasPacket;
+            this._UpdateView();
 
             var tSaveModel = new DeviceSaveModel(saveName, this.DeviceType, this.GetType(), _idPacket, _beallitasPacket);
             int idx = MainMenuActivity.DeviceList.SavedList.FindIndex(a => a.Name == saveName);

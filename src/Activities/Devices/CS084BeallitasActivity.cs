@@ -215,6 +215,7 @@ namespace MaterialButton.Activities.Devices
         protected override void SaveDevice(string saveName)
         {
             _beallitasPacket_backup = _beallitasPacket.Clone() as CS084_BeallitasPacket;
+            _UpdateView();
             var deviceSave = new DeviceSaveModel(saveName, DeviceType, GetType(), _idPacket, _beallitasPacket);
             var index = MainMenuActivity.DeviceList.SavedList.FindIndex(a => a.Name == saveName);
             if (index >= 0)
@@ -500,6 +501,7 @@ namespace MaterialButton.Activities.Devices
                 _beallitasPacket.SaveState = 0;
                 _ivSaveStateValue.SetImageResource(Resource.Drawable.toggle_button_off);
             }
+            _UpdateView();
         }
 
         #endregion

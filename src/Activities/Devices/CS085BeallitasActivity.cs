@@ -278,6 +278,7 @@ namespace MaterialButton.Activities.Devices
         protected override void SaveDevice(string saveName)
         {
             _beallitasPacket_backup = _beallitasPacket.Clone() as CS085_BeallitasPacket;
+            _UpdateView();
             DeviceSaveModel d = new DeviceSaveModel(saveName, DeviceType, this.GetType(), _idPacket, _beallitasPacket);
             int idx = MainMenuActivity.DeviceList.SavedList.FindIndex(a => a.Name == saveName);
             if (idx >= 0)
@@ -457,18 +458,18 @@ namespace MaterialButton.Activities.Devices
             // különbség megjelenítés színnel
             if (_beallitasPacket_backup != null)
             {
-                _tvModeValue.SetTextColor(ConvertBoolToColor(_beallitasPacket.Mode != _beallitasPacket_backup.Mode));
-                _tvAddressValue.SetTextColor(ConvertBoolToColor(_beallitasPacket.Address != _beallitasPacket_backup.Address));
+                _tvModeValue.SetTextColor(ConvertBoolToColor(_beallitasPacket.Mode[_gombSorszam] != _beallitasPacket_backup.Mode[_gombSorszam]));
+                _tvAddressValue.SetTextColor(ConvertBoolToColor(_beallitasPacket.Address[_gombSorszam] != _beallitasPacket_backup.Address[_gombSorszam]));
                 _tvTouchSenseValue.SetTextColor(ConvertBoolToColor(_beallitasPacket.TouchSense != _beallitasPacket_backup.TouchSense));
                 _tvPasswordValue.SetTextColor(ConvertBoolToColor(_beallitasPacket.Passwd != _beallitasPacket_backup.Passwd));
-                _tvTimerValue.SetTextColor(ConvertBoolToColor(_beallitasPacket.Timer != _beallitasPacket_backup.Timer));
-                _tvDimmingMinDutyValue.SetTextColor(ConvertBoolToColor(_beallitasPacket.DimmingMinDuty != _beallitasPacket_backup.DimmingMinDuty));
-                _tvDimmingMaxDutyValue.SetTextColor(ConvertBoolToColor(_beallitasPacket.DimmingMaxDuty != _beallitasPacket_backup.DimmingMaxDuty));
-                _tvDimmingTimeValue.SetTextColor(ConvertBoolToColor(_beallitasPacket.DimmingTime != _beallitasPacket_backup.DimmingTime));
-                _tvTurnOffDutyValue.SetTextColor(ConvertBoolToColor(_beallitasPacket.TurnOffDuty != _beallitasPacket_backup.TurnOffDuty));
-                _tvSwitchingTimeValue.SetTextColor(ConvertBoolToColor(_beallitasPacket.SwitchingTime != _beallitasPacket_backup.SwitchingTime));
+                _tvTimerValue.SetTextColor(ConvertBoolToColor(_beallitasPacket.Timer[_gombSorszam] != _beallitasPacket_backup.Timer[_gombSorszam]));
+                _tvDimmingMinDutyValue.SetTextColor(ConvertBoolToColor(_beallitasPacket.DimmingMinDuty[_gombSorszam] != _beallitasPacket_backup.DimmingMinDuty[_gombSorszam]));
+                _tvDimmingMaxDutyValue.SetTextColor(ConvertBoolToColor(_beallitasPacket.DimmingMaxDuty[_gombSorszam] != _beallitasPacket_backup.DimmingMaxDuty[_gombSorszam]));
+                _tvDimmingTimeValue.SetTextColor(ConvertBoolToColor(_beallitasPacket.DimmingTime[_gombSorszam] != _beallitasPacket_backup.DimmingTime[_gombSorszam]));
+                _tvTurnOffDutyValue.SetTextColor(ConvertBoolToColor(_beallitasPacket.TurnOffDuty[_gombSorszam] != _beallitasPacket_backup.TurnOffDuty[_gombSorszam]));
+                _tvSwitchingTimeValue.SetTextColor(ConvertBoolToColor(_beallitasPacket.SwitchingTime[_gombSorszam] != _beallitasPacket_backup.SwitchingTime[_gombSorszam]));
 
-                _tvConnectedModuleValue.SetTextColor(ConvertBoolToColor(_beallitasPacket.ControllerOn != _beallitasPacket_backup.ControllerOn));
+                _tvConnectedModuleValue.SetTextColor(ConvertBoolToColor(_beallitasPacket.ControllerOn[_gombSorszam] != _beallitasPacket_backup.ControllerOn[_gombSorszam]));
                 _tvSaveStateOff.SetTextColor(ConvertBoolToColor(_beallitasPacket.SaveState != _beallitasPacket_backup.SaveState));
                 _tvSaveStateOn.SetTextColor(ConvertBoolToColor(_beallitasPacket.SaveState != _beallitasPacket_backup.SaveState));
             }
@@ -649,6 +650,7 @@ namespace MaterialButton.Activities.Devices
                 _beallitasPacket.SaveState = 0;
                 _ivSaveStateValue.SetImageResource(Resource.Drawable.switch_off);
             }
+            _UpdateView();
         }
 
         #endregion Events

@@ -220,6 +220,7 @@ namespace MaterialButton.Activities.Devices
         protected override void SaveDevice(String saveName)
         {
             _beallitasPacket_backup = _beallitasPacket.Clone() as CS097_BeallitasPacket;
+            _UpdateView();
 
             var saveDevice = new MaterialButton.Devices.DeviceSaveModel(saveName, DeviceType, this.GetType(), _idPacket, _beallitasPacket);
 
@@ -356,6 +357,7 @@ namespace MaterialButton.Activities.Devices
                 _beallitasPacket.SaveState = 0;
                 _ivSaveStateValue.SetImageResource(Resource.Drawable.ic_highlight_off);
             }
+            _UpdateView();
         }
 
         private void _llPasswordPanel_Click(object sender, EventArgs e)

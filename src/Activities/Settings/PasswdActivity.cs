@@ -71,6 +71,8 @@ namespace MaterialButton.Activities.Settings
             {
                 _IsEnabledChange(false);
                 _etPassword.Text = "";
+                _npMinute.Enabled = false;
+                _npSecond.Enabled = false;
             }
 
             var time = _SecondsToTime(_available);
@@ -184,6 +186,7 @@ namespace MaterialButton.Activities.Settings
                 _bnOk.Enabled = false;
                 _npMinute.Enabled = true;
                 _npSecond.Enabled = true;
+                _Validate();
             }
         }
 

@@ -1,4 +1,5 @@
 using System;
+using Newtonsoft.Json;
 
 namespace MaterialButton.Devices.Common
 {
@@ -9,7 +10,7 @@ namespace MaterialButton.Devices.Common
 
         public object Clone()
         {
-            return MemberwiseClone();
+            return JsonConvert.DeserializeObject(JsonConvert.SerializeObject(this), GetType());
         }
     }
 }
