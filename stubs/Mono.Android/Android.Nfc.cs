@@ -68,8 +68,8 @@ namespace Android.Nfc
 
         internal bool ReadOnly { get; private set; }
 
-        /// <summary>Whether a technology holds the connection: as on Android, one at a time until it closes.</summary>
-        internal bool Connected { get; set; }
+        /// <summary>The technology that holds the connection: as on Android, one at a time until it closes.</summary>
+        internal Tech.BasicTagTechnology ConnectedTechnology { get; set; }
 
         public byte[] GetId()
         {
@@ -285,22 +285,25 @@ namespace Android.Nfc.Tech
         }
 
         internal Tag Tag { get; private set; }
-        internal bool Connected { get; private set; }
+        internal bool Connected
+        {
+            get { return Tag.ConnectedTechnology == this; }
+        }
 
         public void Connect()
         {
-            if (Tag.Connected)
+            if (Tag.ConnectedTechnology != null)
             {
                 throw new InvalidOperationException("Close other technology first!");
             }
-            Tag.Connected = Connected = true;
+            Tag.ConnectedTechnology = this;
         }
 
         public void Close()
         {
             if (Connected)
             {
-                Tag.Connected = Connected = false;
+                Tag.ConnectedTechnology = null;
             }
         }
     }
