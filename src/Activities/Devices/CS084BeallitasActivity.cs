@@ -160,14 +160,14 @@ namespace MaterialButton.Activities.Devices
             {
                 switch (requestCode)
                 {
-                    case 0:
+                    case SETTING_TYPE_CONST.OPERATING_MODE:
                         _beallitasPacket.Mode = data.GetIntExtra("operatingMode", 0);
                         _ModeValtozas();
                         break;
-                    case 1:
+                    case SETTING_TYPE_CONST.TOUCH_SENSE:
                         _beallitasPacket.TouchSense = data.GetIntExtra("touchSense", 5);
                         break;
-                    case 2:
+                    case SETTING_TYPE_CONST.TURN_OFF_DUTY:
                         _beallitasPacket.TurnOffDuty = data.GetIntExtra("turnOffDuty", 0);
                         if (_beallitasPacket.TurnOffDuty >= _beallitasPacket.DimmingMinDuty)
                         {
@@ -175,22 +175,22 @@ namespace MaterialButton.Activities.Devices
                         }
 
                         break;
-                    case 3:
+                    case SETTING_TYPE_CONST.MIN_DUTY:
                         _beallitasPacket.DimmingMinDuty = data.GetIntExtra("minDuty", _beallitasPacket.TurnOffDuty + 1);
                         break;
-                    case 4:
+                    case SETTING_TYPE_CONST.MAX_DUTY:
                         _beallitasPacket.DimmingMaxDuty = data.GetIntExtra("maxDuty", 100);
                         break;
-                    case 5:
+                    case SETTING_TYPE_CONST.DIMMING_TIME:
                         _beallitasPacket.DimmingTime = data.GetIntExtra("dimmingTime", 5);
                         break;
-                    case 6:
+                    case SETTING_TYPE_CONST.SWITCHING_TIME:
                         _beallitasPacket.SwitchingTime = data.GetIntExtra("switchingTime", 0);
                         break;
-                    case 7:
+                    case SETTING_TYPE_CONST.ADDRESS:
                         _beallitasPacket.Address = data.GetIntExtra("address", 255);
                         break;
-                    case 8:
+                    case SETTING_TYPE_CONST.PASSWORD:
                         long temp = data.GetLongExtra("password", uint.MaxValue);
                         _beallitasPacket.Passwd = (uint)temp;
                         _beallitasPacket.Available = data.GetIntExtra("available", 0);
@@ -199,10 +199,10 @@ namespace MaterialButton.Activities.Devices
                             password = _beallitasPacket.Passwd;
                         }
                         break;
-                    case 9:
+                    case SETTING_TYPE_CONST.TIMER:
                         _beallitasPacket.Timer = data.GetIntExtra("timer", 0);
                         break;
-                    case 19:
+                    case SETTING_TYPE_CONST.CONNECTED_MODULE:
                         _beallitasPacket.ControllerOn = data.GetIntExtra("connectedModule", 0);
                         _ModuleChange();
                         break;
@@ -415,56 +415,56 @@ namespace MaterialButton.Activities.Devices
         {
             Intent modeActivity = new Intent(this, typeof(ModeActivity));
             modeActivity.PutExtra("operatingMode", _beallitasPacket.Mode);
-            StartActivityForResult(modeActivity, 0);
+            StartActivityForResult(modeActivity, SETTING_TYPE_CONST.OPERATING_MODE);
         }
 
         private void _llTouchSensePanel_Click(object sender, System.EventArgs e)
         {
             Intent touchActivity = new Intent(this, typeof(TouchSenseActivity2));
             touchActivity.PutExtra("touchSense", _beallitasPacket.TouchSense);
-            StartActivityForResult(touchActivity, 1);
+            StartActivityForResult(touchActivity, SETTING_TYPE_CONST.TOUCH_SENSE);
         }
 
         private void _llTurnOffDutyPanel_Click(object sender, System.EventArgs e)
         {
             Intent turnOffDutyActivity = new Intent(this, typeof(TurnOffDutyActivity));
             turnOffDutyActivity.PutExtra("turnOffDuty", _beallitasPacket.TurnOffDuty);
-            StartActivityForResult(turnOffDutyActivity, 2);
+            StartActivityForResult(turnOffDutyActivity, SETTING_TYPE_CONST.TURN_OFF_DUTY);
         }
 
         private void _llDimmingMinDutyPanel_Click(object sender, System.EventArgs e)
         {
             Intent dimmingMinDutyActivity = new Intent(this, typeof(DimmingMinDutyActivity));
             dimmingMinDutyActivity.PutExtra("minDuty", _beallitasPacket.DimmingMinDuty);
-            StartActivityForResult(dimmingMinDutyActivity, 3);
+            StartActivityForResult(dimmingMinDutyActivity, SETTING_TYPE_CONST.MIN_DUTY);
         }
 
         private void _llDimmingMaxDutyPanel_Click(object sender, System.EventArgs e)
         {
             Intent dimmingMaxDutyActivity = new Intent(this, typeof(DimmingMaxDutyActivity));
             dimmingMaxDutyActivity.PutExtra("maxDuty", _beallitasPacket.DimmingMaxDuty);
-            StartActivityForResult(dimmingMaxDutyActivity, 4);
+            StartActivityForResult(dimmingMaxDutyActivity, SETTING_TYPE_CONST.MAX_DUTY);
         }
 
         private void _llDimmingTimePanel_Click(object sender, System.EventArgs e)
         {
             Intent dimmingTimeActivity = new Intent(this, typeof(DimmingTimeActivity));
             dimmingTimeActivity.PutExtra("dimmingTime", _beallitasPacket.DimmingTime);
-            StartActivityForResult(dimmingTimeActivity, 5);
+            StartActivityForResult(dimmingTimeActivity, SETTING_TYPE_CONST.DIMMING_TIME);
         }
 
         private void _llSwitchingTimePanel_Click(object sender, System.EventArgs e)
         {
             Intent switchingTimeActivity = new Intent(this, typeof(SwitchingTimeActivity));
             switchingTimeActivity.PutExtra("switchingTime", _beallitasPacket.SwitchingTime);
-            StartActivityForResult(switchingTimeActivity, 6);
+            StartActivityForResult(switchingTimeActivity, SETTING_TYPE_CONST.SWITCHING_TIME);
         }
 
         private void _llAddressPanel_Click(object sender, System.EventArgs e)
         {
             Intent addressActivity = new Intent(this, typeof(AddressActivity));
             addressActivity.PutExtra("address", _beallitasPacket.Address);
-            StartActivityForResult(addressActivity, 7);
+            StartActivityForResult(addressActivity, SETTING_TYPE_CONST.ADDRESS);
         }
 
         private void _llPasswordPanel_Click(object sender, System.EventArgs e)
@@ -472,21 +472,21 @@ namespace MaterialButton.Activities.Devices
             Intent passwdActivity = new Intent(this, typeof(PasswdActivity));
             passwdActivity.PutExtra("password", (long)_beallitasPacket.Passwd);
             passwdActivity.PutExtra("available", _beallitasPacket.Available);
-            StartActivityForResult(passwdActivity, 8);
+            StartActivityForResult(passwdActivity, SETTING_TYPE_CONST.PASSWORD);
         }
 
         private void _llTimerPanel_Click(object sender, System.EventArgs e)
         {
             Intent timerActivity = new Intent(this, typeof(TimerActivity));
             timerActivity.PutExtra("timer", _beallitasPacket.Timer);
-            StartActivityForResult(timerActivity, 9);
+            StartActivityForResult(timerActivity, SETTING_TYPE_CONST.TIMER);
         }
 
         private void _llConnectedModulePanel_Click(object sender, System.EventArgs e)
         {
             Intent connectedModuleActivity = new Intent(this, typeof(ConnectedModuleActivity));
             connectedModuleActivity.PutExtra("connectedModule", _beallitasPacket.ControllerOn);
-            StartActivityForResult(connectedModuleActivity, 19);
+            StartActivityForResult(connectedModuleActivity, SETTING_TYPE_CONST.CONNECTED_MODULE);
         }
 
         private void _llSaveStatePanel_Click(object sender, System.EventArgs e)

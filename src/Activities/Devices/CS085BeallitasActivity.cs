@@ -220,38 +220,38 @@ namespace MaterialButton.Activities.Devices
             {
                 switch (requestCode)
                 {
-                    case 0:
+                    case SETTING_TYPE_CONST.OPERATING_MODE:
                         _beallitasPacket.Mode[_gombSorszam] = data.GetIntExtra("operatingMode", 0);
                         _ModeValtozas();
                         break;
-                    case 1:
+                    case SETTING_TYPE_CONST.TOUCH_SENSE:
                         _beallitasPacket.TouchSense = data.GetIntExtra("touchSense", 5);
                         break;
-                    case 2:
+                    case SETTING_TYPE_CONST.TURN_OFF_DUTY:
                         _beallitasPacket.TurnOffDuty[_gombSorszam] = data.GetIntExtra("turnOffDuty", 0);
                         if (_beallitasPacket.TurnOffDuty[_gombSorszam] >= _beallitasPacket.DimmingMinDuty[_gombSorszam])
                         {
                             _beallitasPacket.DimmingMinDuty[_gombSorszam] = _beallitasPacket.TurnOffDuty[_gombSorszam] + 1;
                         }
                         break;
-                    case 3:
+                    case SETTING_TYPE_CONST.MIN_DUTY:
                         _beallitasPacket.DimmingMinDuty[_gombSorszam] = data.GetIntExtra("minDuty", _beallitasPacket.TurnOffDuty[_gombSorszam]+1);
                         break;
-                    case 4:
+                    case SETTING_TYPE_CONST.MAX_DUTY:
                         _beallitasPacket.DimmingMaxDuty[_gombSorszam] = data.GetIntExtra("maxDuty", 100);
                         break;
-                    case 5:
+                    case SETTING_TYPE_CONST.DIMMING_TIME:
                         // Tompítási idő
                         _beallitasPacket.DimmingTime[_gombSorszam] = data.GetIntExtra("dimmingTime", 5);
                         break;
-                    case 6:
+                    case SETTING_TYPE_CONST.SWITCHING_TIME:
                         // Kapcsolási idő
                         _beallitasPacket.SwitchingTime[_gombSorszam] = data.GetIntExtra("switchingTime", 0);
                         break;
-                    case 7:
+                    case SETTING_TYPE_CONST.ADDRESS:
                         _beallitasPacket.Address[_gombSorszam] = data.GetIntExtra("address", 255);
                         break;
-                    case 8:
+                    case SETTING_TYPE_CONST.PASSWORD:
                         long longTemp = data.GetLongExtra("password", UInt32.MaxValue);
                         _beallitasPacket.Passwd = (uint)longTemp;
                         _beallitasPacket.Available = data.GetIntExtra("available", 0);
@@ -260,11 +260,11 @@ namespace MaterialButton.Activities.Devices
                             password = _beallitasPacket.Passwd;
                         }
                         break;
-                    case 9:
+                    case SETTING_TYPE_CONST.TIMER:
                         // beállításosban tárolt érték
                         _beallitasPacket.Timer[_gombSorszam] = data.GetIntExtra("timer", 0);
                         break;
-                    case 19:
+                    case SETTING_TYPE_CONST.CONNECTED_MODULE:
                         _beallitasPacket.ControllerOn[_gombSorszam] = data.GetIntExtra("connectedModule", 0);
                         _ModuleChange();
                         break;
@@ -564,56 +564,56 @@ namespace MaterialButton.Activities.Devices
         {
             Intent intent = new Intent(this, typeof(ModeActivity));
             intent.PutExtra("operatingMode", _beallitasPacket.Mode[_gombSorszam]);
-            StartActivityForResult(intent, 0);
+            StartActivityForResult(intent, SETTING_TYPE_CONST.OPERATING_MODE);
         }
 
         private void _llTouchSensePanel_Click(object sender, EventArgs e)
         {
             Intent intent = new Intent(this, typeof(TouchSenseActivity2));
             intent.PutExtra("touchSense", _beallitasPacket.TouchSense);
-            StartActivityForResult(intent, 1);
+            StartActivityForResult(intent, SETTING_TYPE_CONST.TOUCH_SENSE);
         }
 
         private void _llTurnOffDutyPanel_Click(object sender, EventArgs e)
         {
             Intent intent = new Intent(this, typeof(TurnOffDutyActivity));
             intent.PutExtra("turnOffDuty", _beallitasPacket.TurnOffDuty[_gombSorszam]);
-            StartActivityForResult(intent, 2);
+            StartActivityForResult(intent, SETTING_TYPE_CONST.TURN_OFF_DUTY);
         }
 
         private void _llDimmingMinDutyPanel_Click(object sender, EventArgs e)
         {
             Intent intent = new Intent(this, typeof(DimmingMinDutyActivity));
             intent.PutExtra("minDuty", _beallitasPacket.DimmingMinDuty[_gombSorszam]);
-            StartActivityForResult(intent, 3);
+            StartActivityForResult(intent, SETTING_TYPE_CONST.MIN_DUTY);
         }
 
         private void _llDimmingMaxDutyPanel_Click(object sender, EventArgs e)
         {
             Intent intent = new Intent(this, typeof(DimmingMaxDutyActivity));
             intent.PutExtra("maxDuty", _beallitasPacket.DimmingMaxDuty[_gombSorszam]);
-            StartActivityForResult(intent, 4);
+            StartActivityForResult(intent, SETTING_TYPE_CONST.MAX_DUTY);
         }
 
         private void _llDimmingTimePanel_Click(object sender, EventArgs e)
         {
             Intent intent = new Intent(this, typeof(DimmingTimeActivity));
             intent.PutExtra("dimmingTime", _beallitasPacket.DimmingTime[_gombSorszam]);
-            StartActivityForResult(intent, 5);
+            StartActivityForResult(intent, SETTING_TYPE_CONST.DIMMING_TIME);
         }
 
         private void _llSwitchingTimePanel_Click(object sender, EventArgs e)
         {
             Intent intent = new Intent(this, typeof(SwitchingTimeActivity));
             intent.PutExtra("switchingTime", _beallitasPacket.SwitchingTime[_gombSorszam]);
-            StartActivityForResult(intent, 6);
+            StartActivityForResult(intent, SETTING_TYPE_CONST.SWITCHING_TIME);
         }
 
         private void _llAddressPanel_Click(object sender, EventArgs e)
         {
             Intent intent = new Intent(this, typeof(AddressActivity));
             intent.PutExtra("address", _beallitasPacket.Address[_gombSorszam]);
-            StartActivityForResult(intent, 7);
+            StartActivityForResult(intent, SETTING_TYPE_CONST.ADDRESS);
         }
 
         private void _llPasswordPanel_Click(object sender, EventArgs e)
@@ -621,21 +621,21 @@ namespace MaterialButton.Activities.Devices
             Intent intent = new Intent(this, typeof(PasswdActivity));
             intent.PutExtra("password", (Int64)_beallitasPacket.Passwd);
             intent.PutExtra("available", _beallitasPacket.Available);
-            StartActivityForResult(intent, 8);
+            StartActivityForResult(intent, SETTING_TYPE_CONST.PASSWORD);
         }
 
         private void _llTimerPanel_Click(object sender, EventArgs e)
         {
             Intent intent = new Intent(this, typeof(TimerActivity));
             intent.PutExtra("timer", _beallitasPacket.Timer[_gombSorszam]);
-            StartActivityForResult(intent, 9);
+            StartActivityForResult(intent, SETTING_TYPE_CONST.TIMER);
         }
 
         private void _llConnectedModulePanel_Click(object sender, EventArgs e)
         {
             Intent intent = new Intent(this, typeof(ConnectedModuleActivity));
             intent.PutExtra("connectedModule", _beallitasPacket.ControllerOn[_gombSorszam]);
-            StartActivityForResult(intent, 19);
+            StartActivityForResult(intent, SETTING_TYPE_CONST.CONNECTED_MODULE);
         }
 
         private void _llSaveStatePanel_Click(object sender, EventArgs e)

@@ -152,11 +152,11 @@ namespace MaterialButton.Activities.Devices
             {
                 switch (requestCode)
                 {
-                    case 17:
+                    case SETTING_TYPE_CONST.MOTION_SENSE:
                         _beallitasPacket.MotionSense = data.GetIntExtra("motionSense", 0x11);
                         break;
 
-                    case 8:
+                    case SETTING_TYPE_CONST.PASSWORD:
                         var pswd = data.GetLongExtra("password", 0xFFFFFFFF);
                         _beallitasPacket.Passwd = (uint)pswd;
 
@@ -167,42 +167,42 @@ namespace MaterialButton.Activities.Devices
 
                         break;
 
-                    case 2:
+                    case SETTING_TYPE_CONST.TURN_OFF_DUTY:
                         _beallitasPacket.TurnOffDuty = data.GetIntExtra("turnOffDuty", 0);
                         break;
 
-                    case 18:
+                    case SETTING_TYPE_CONST.TURN_ON_DUTY:
                         _beallitasPacket.TurnOnDuty = data.GetIntExtra("turnOnDuty", 100);
                         break;
 
-                    case 6:
+                    case SETTING_TYPE_CONST.SWITCHING_TIME:
                         _beallitasPacket.SwitchingTime = data.GetIntExtra("switchingTime", 0);
                         break;
 
-                    case 21:
+                    case SETTING_TYPE_CONST.RGB_COLOR:
                         _beallitasPacket.ColorRed = (ushort)data.GetIntExtra("colorRed", 255 + 1);
                         _beallitasPacket.ColorGreen = (ushort)data.GetIntExtra("colorGreen", 255 + 1);
                         _beallitasPacket.ColorBlue = (ushort)data.GetIntExtra("colorBlue", 0 + 1);
                         break;
 
-                    case 9:
+                    case SETTING_TYPE_CONST.TIMER:
                         _beallitasPacket.Timer = (ushort)data.GetIntExtra("timer", 0);
                         _beallitasPacket.TimerMode = data.GetIntExtra("timerMode", 0);
                         break;
 
-                    case 19:
+                    case SETTING_TYPE_CONST.CONNECTED_MODULE:
                         _beallitasPacket.ControllerOn = data.GetIntExtra("connectedModule", 0);
                         _ModuleChange();
                         break;
 
-                    case 7:
+                    case SETTING_TYPE_CONST.ADDRESS:
                         _beallitasPacket.Address = data.GetIntExtra("address", 0xFF);
                         break;
 
-                    case 3:
-                    case 4:
-                    case 5:
-                    case 20:
+                    case SETTING_TYPE_CONST.MIN_DUTY:
+                    case SETTING_TYPE_CONST.MAX_DUTY:
+                    case SETTING_TYPE_CONST.DIMMING_TIME:
+                    case SETTING_TYPE_CONST.TIMER_MODE:
                         break;
 
                     default:
@@ -335,7 +335,7 @@ namespace MaterialButton.Activities.Devices
         {
             var intent = new Intent(this, typeof(MotionSenseActivity));
             intent.PutExtra("motionSense", _beallitasPacket.MotionSense);
-            StartActivityForResult(intent, 17);
+            StartActivityForResult(intent, SETTING_TYPE_CONST.MOTION_SENSE);
         }
 
         public void StartIntentForResult(Type activity, APassable passables, int requestId)
@@ -365,28 +365,28 @@ namespace MaterialButton.Activities.Devices
             var intent = new Intent(this, typeof(PasswdActivity));
             intent.PutExtra("password", (long)_beallitasPacket.Passwd);
             intent.PutExtra("available", _beallitasPacket.Available);
-            StartActivityForResult(intent, 8);
+            StartActivityForResult(intent, SETTING_TYPE_CONST.PASSWORD);
         }
 
         private void _llTurnOffDutyPanel_Click(object sender, EventArgs e)
         {
             var intent = new Intent(this, typeof(TurnOffDutyActivity));
             intent.PutExtra("turnOffDuty", _beallitasPacket.TurnOffDuty);
-            StartActivityForResult(intent, 2);
+            StartActivityForResult(intent, SETTING_TYPE_CONST.TURN_OFF_DUTY);
         }
 
         private void _llTurnOnDutyPanel_Click(object sender, EventArgs e)
         {
             var intent = new Intent(this, typeof(TurnOnDutyActivity));
             intent.PutExtra("turnOnDuty", _beallitasPacket.TurnOnDuty);
-            StartActivityForResult(intent, 18);
+            StartActivityForResult(intent, SETTING_TYPE_CONST.TURN_ON_DUTY);
         }
 
         private void _llSwitchingTimePanel_Click(object sender, EventArgs e)
         {
             var intent = new Intent(this, typeof(SwitchingTimeActivity));
             intent.PutExtra("switchingTime", _beallitasPacket.SwitchingTime);
-            StartActivityForResult(intent, 6);
+            StartActivityForResult(intent, SETTING_TYPE_CONST.SWITCHING_TIME);
         }
 
         private void _llRGBColorPanel_Click(object sender, EventArgs e)
@@ -395,7 +395,7 @@ namespace MaterialButton.Activities.Devices
             intent.PutExtra("colorRed", (int)_beallitasPacket.ColorRed);
             intent.PutExtra("colorGreen", (int)_beallitasPacket.ColorGreen);
             intent.PutExtra("colorBlue", (int)_beallitasPacket.ColorBlue);
-            StartActivityForResult(intent, 21);
+            StartActivityForResult(intent, SETTING_TYPE_CONST.RGB_COLOR);
         }
 
         private void _llTimerPanel_Click(object sender, EventArgs e)
@@ -403,21 +403,21 @@ namespace MaterialButton.Activities.Devices
             var intent = new Intent(this, typeof(TimerActivity));
             intent.PutExtra("timer", (int)_beallitasPacket.Timer);
             intent.PutExtra("timerMode", _beallitasPacket.TimerMode);
-            StartActivityForResult(intent, 9);
+            StartActivityForResult(intent, SETTING_TYPE_CONST.TIMER);
         }
 
         private void _llConnectedModulePanel_Click(object sender, EventArgs e)
         {
             var intent = new Intent(this, typeof(ConnectedModuleActivity));
             intent.PutExtra("connectedModule", _beallitasPacket.ControllerOn);
-            StartActivityForResult(intent, 19);
+            StartActivityForResult(intent, SETTING_TYPE_CONST.CONNECTED_MODULE);
         }
 
         private void _llAddressPanel_Click(object sender, EventArgs e)
         {
             var intent = new Intent(this, typeof(AddressActivity));
             intent.PutExtra("address", _beallitasPacket.Address);
-            StartActivityForResult(intent, 7);
+            StartActivityForResult(intent, SETTING_TYPE_CONST.ADDRESS);
         }
     }
 }

@@ -168,7 +168,7 @@ namespace MaterialButton.Activities.Settings
         {
             Intent inte = new Intent(this, typeof(TouchSenseActivity));
             inte.PutExtra("touchSense", _touchSense);
-            StartActivityForResult(inte, 1);
+            StartActivityForResult(inte, SETTING_TYPE_CONST.TOUCH_SENSE);
         }
 
         protected override void BnOk_Click(object sender, EventArgs e)
@@ -181,10 +181,10 @@ namespace MaterialButton.Activities.Settings
         {
             base.OnActivityResult(requestCode, resultCode, data);
 
-            switch ((int)resultCode)
+            switch (resultCode)
             {
-                case -1:
-                    if (requestCode == 1)
+                case Result.Ok:
+                    if (requestCode == SETTING_TYPE_CONST.TOUCH_SENSE)
                     {
                         _touchSense = data.GetIntExtra("touchSense", 8);
                     }
