@@ -663,7 +663,7 @@ namespace MaterialButton.Activities
         {
             this.userLevel = SharedPreferences.GetInt(this.Application, "userLevel");
 
-            if (userLevel == 0)
+            if (userLevel == USER_LEVEL_CONST.NOT_DEFINED)
             {
                 this.StartActivity(typeof(UserSelectActivity));
             }

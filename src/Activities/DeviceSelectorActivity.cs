@@ -53,13 +53,13 @@ namespace MaterialButton.Activities
         {
             switch (userLevel)
             {
-                case 1:
+                case USER_LEVEL_CONST.LOW_LEVEL:
                     _bnDevice4RGBModule.Visibility = ViewStates.Gone;
                     break;
-                case 2:
+                case USER_LEVEL_CONST.MED_LEVEL:
                     _bnDevice4RGBModule.Visibility = ViewStates.Visible;
                     break;
-                case 3:
+                case USER_LEVEL_CONST.HIGH_LEVEL:
                     _bnDevice4RGBModule.Visibility = ViewStates.Visible;
                     break;
             }

@@ -76,13 +76,13 @@ namespace MaterialButton.Activities
             {
                 switch (eszkozTipus)
                 {
-                    case 81:
+                    case DEVICE_TYPE_CONST.CS081:
                         return JsonConvert.DeserializeObject<CS081_BeallitasPacket>(beallitasPacket.ToString());
-                    case 84:
+                    case DEVICE_TYPE_CONST.CS084:
                         return JsonConvert.DeserializeObject<CS084_BeallitasPacket>(beallitasPacket.ToString());
-                    case 85:
+                    case DEVICE_TYPE_CONST.CS085:
                         return JsonConvert.DeserializeObject<CS085_BeallitasPacket>(beallitasPacket.ToString());
-                    case 97:
+                    case DEVICE_TYPE_CONST.CS097:
                         return JsonConvert.DeserializeObject<CS097_BeallitasPacket>(beallitasPacket.ToString());
                 }
 

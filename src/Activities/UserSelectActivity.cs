@@ -28,13 +28,13 @@ namespace MaterialButton.Activities
 
         private void _bnUser_Click(object sender, EventArgs e)
         {
-            Application.SaveInt("userLevel", 1);
+            Application.SaveInt("userLevel", USER_LEVEL_CONST.LOW_LEVEL);
             StartActivity(typeof(MainMenuActivity));
         }
 
         private void _bnInstaller_Click(object sender, EventArgs e)
         {
-            Application.SaveInt("userLevel", 2);
+            Application.SaveInt("userLevel", USER_LEVEL_CONST.MED_LEVEL);
             StartActivity(typeof(MainMenuActivity));
         }
     }

@@ -23,7 +23,7 @@ namespace MaterialButton.Activities.Devices {
 
         protected override void OnCreate(Bundle savedInstanceState) {
             SetContentView(Resource.Layout.layoutCS081BeallitasActivity);
-            this.DeviceType = 81;
+            this.DeviceType = DEVICE_TYPE_CONST.CS081;
             _beallitasPacket = new CS081_BeallitasPacket();
 
             base.OnCreate(savedInstanceState);

@@ -55,7 +55,7 @@ namespace MaterialButton.Activities.Devices
         protected override void OnCreate(Bundle savedInstanceState)
         {
             SetContentView(Resource.Layout.cs084_beallitas_layout);
-            DeviceType = 84;
+            DeviceType = DEVICE_TYPE_CONST.CS084;
             _beallitasPacket = new CS084_BeallitasPacket();
             base.OnCreate(savedInstanceState);
             InitAlCim(GetString(Resource.String.cs084_beallitas));
@@ -138,11 +138,11 @@ namespace MaterialButton.Activities.Devices
         {
             switch (userLevel)
             {
-                case 1: // user
+                case USER_LEVEL_CONST.LOW_LEVEL: // user
                     _llAddressPanel.Visibility = ViewStates.Gone;
                     _llConnectedModulePanel.Visibility = ViewStates.Gone;
                     break;
-                case 2: // admin
+                case USER_LEVEL_CONST.MED_LEVEL: // admin
                     _llAddressPanel.Visibility = ViewStates.Visible;
                     _llConnectedModulePanel.Visibility = ViewStates.Visible;
                     break;

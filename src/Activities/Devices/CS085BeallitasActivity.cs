@@ -100,7 +100,7 @@ namespace MaterialButton.Activities.Devices
             SetContentView(Resource.Layout.CS085_beallitasActivity);
 
             // Alapból tároljuk a eszköz típusát.
-            DeviceType = 85;
+            DeviceType = DEVICE_TYPE_CONST.CS085;
 
             _beallitasPacket = new CS085_BeallitasPacket();
             
@@ -180,12 +180,12 @@ namespace MaterialButton.Activities.Devices
         {
             switch (userLevel)
             {
-                case 1:
+                case USER_LEVEL_CONST.LOW_LEVEL:
                     //panel inaktivítás
                     _llAddressPanel.Visibility = ViewStates.Gone;
                     _llConnectedModulePanel.Visibility = ViewStates.Gone;
                     break;
-                case 2:
+                case USER_LEVEL_CONST.MED_LEVEL:
                     //panel aktiválás
                     _llAddressPanel.Visibility = ViewStates.Visible;
                     _llConnectedModulePanel.Visibility = ViewStates.Visible;

@@ -58,7 +58,7 @@ namespace MaterialButton.Activities.Devices
         protected override void OnCreate(Bundle savedInstanceState)
         {
             SetContentView(Resource.Layout.cs097beallitas);
-            DeviceType = 97;
+            DeviceType = DEVICE_TYPE_CONST.CS097;
 
             _beallitasPacket = new CS097_BeallitasPacket();
 
@@ -132,11 +132,11 @@ namespace MaterialButton.Activities.Devices
         {
             switch (userLevel)
             {
-                case 1:
+                case USER_LEVEL_CONST.LOW_LEVEL:
                     _llAddressPanel.Visibility = ViewStates.Gone;
                     _llConnectedModulePanel.Visibility = ViewStates.Gone;
                     break;
-                case 2:
+                case USER_LEVEL_CONST.MED_LEVEL:
                     _llAddressPanel.Visibility = ViewStates.Visible;
                     _llConnectedModulePanel.Visibility = ViewStates.Visible;
                     break;
