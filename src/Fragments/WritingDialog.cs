@@ -54,16 +54,16 @@ namespace MaterialButton.Fragments
         {
             switch (status)
             {
-                case 7:
+                case COMMUNICATION_STATUS.SEARCHING:
                     _tvWritingInfo.Text = GetText(Resource.String.fragment_writing_update_success);
                     break;
-                case 4:
+                case COMMUNICATION_STATUS.CONNECTING:
                     _tvWritingInfo.Text = GetText(Resource.String.fragment_writing_receive);
                     break;
-                case 5:
+                case COMMUNICATION_STATUS.WRITING:
                     _tvWritingInfo.Text = GetText(Resource.String.fragment_writing_data);
                     break;
-                case 8:
+                case COMMUNICATION_STATUS.WRITING_SUCCESS:
                     _tvWritingInfo.Text = GetText(Resource.String.fragment_writing_success);
                     _tvWritingInfo.SetTextColor(Color.Green);
                     break;

@@ -1,6 +1,7 @@
 /*
- * Runs a fixed, timed status sequence of 7, 4, 5 and then 8, pausing three seconds after each step
- * and raising StatusChanged on every change, so one run lasts about twelve seconds.
+ * Runs a fixed, timed status sequence of SEARCHING, CONNECTING, WRITING and then WRITING_SUCCESS,
+ * pausing three seconds after each step and raising StatusChanged on every change, so one run lasts
+ * about twelve seconds.
  */
 using System;
 using Android.Util;
@@ -42,16 +43,16 @@ namespace MaterialButton.Threads
         {
             try
             {
-                Status = 7;
+                Status = COMMUNICATION_STATUS.SEARCHING;
 
                 System.Threading.Thread.Sleep(3000);
-                Status = 4;
+                Status = COMMUNICATION_STATUS.CONNECTING;
 
                 System.Threading.Thread.Sleep(3000);
-                Status = 5;
+                Status = COMMUNICATION_STATUS.WRITING;
 
                 System.Threading.Thread.Sleep(3000);
-                Status = 8;
+                Status = COMMUNICATION_STATUS.WRITING_SUCCESS;
 
                 System.Threading.Thread.Sleep(3000);
             }

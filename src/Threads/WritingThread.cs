@@ -2,9 +2,9 @@
  * Writes one command packet to an NFC tag on a background thread and reports progress through
  * StatusChanged. ThreadProcess calls _WriteToTag, which takes the Ndef path for tags already
  * formatted as NDEF or the NdefFormatable path for unformatted ones. Either path builds a
- * two-record message, connects with up to three attempts, writes and closes. Status moves to 4 while
- * connecting and 5 while writing, then to 8 if the write returned true or 9 otherwise. Stop runs
- * afterwards whatever happened.
+ * two-record message, connects with up to three attempts, writes and closes. Status moves to
+ * CONNECTING while connecting and WRITING while writing, then to WRITING_SUCCESS if the write
+ * returned true or WRITING_FAIL otherwise. Stop runs afterwards whatever happened.
  */
 using System;
 using Android.Nfc;
@@ -57,14 +57,14 @@ namespace MaterialButton.Threads
             try
             {
                 // _WriteToTag catches its own exceptions and returns false, so a failed connect or
-                // write ends in 9 rather than in the catch below.
+                // write ends in WRITING_FAIL rather than in the catch below.
                 if (_WritingLogic())
                 {
-                    Status = 8;
+                    Status = COMMUNICATION_STATUS.WRITING_SUCCESS;
                 }
                 else
                 {
-                    Status = 9;
+                    Status = COMMUNICATION_STATUS.WRITING_FAIL;
                 }
             }
             catch (Exception ex)
@@ -110,23 +110,23 @@ namespace MaterialButton.Threads
                     {
                         Log.Info("12345", "WriteToTag: IsWritable {0}", ndef.IsWritable);
                         // A read-only NDEF tag skips the write and falls through to return false,
-                        // so the thread reports 9 without ever setting 4.
+                        // so the thread reports WRITING_FAIL without ever setting CONNECTING.
                         if (ndef.IsWritable)
                         {
                             // The message is built before connecting, so its log dump and any
-                            // packet error happen before Status reaches 4.
+                            // packet error happen before Status reaches CONNECTING.
                             var message = _CreateNdefMessage();
 
                             Log.Info("12345", "Write: {0}", message.ToByteArray().ByteDump());
 
                             Log.Info("12345", "Connecting...");
-                            Status = 4;
+                            Status = COMMUNICATION_STATUS.CONNECTING;
                             _NdefConnectLogic(ndef);
 
                             try
                             {
                                 Log.Info("12345", "Writing...");
-                                Status = 5;
+                                Status = COMMUNICATION_STATUS.WRITING;
                                 ndef.WriteNdefMessage(message);
                             }
                             finally
@@ -146,13 +146,13 @@ namespace MaterialButton.Threads
                             var message = _CreateNdefMessage();
 
                             Log.Info("12345", "Connecting...");
-                            Status = 4;
+                            Status = COMMUNICATION_STATUS.CONNECTING;
                             _NdefFormatConnectLogic(ndefFormat);
 
                             try
                             {
                                 Log.Info("12345", "Writing...");
-                                Status = 5;
+                                Status = COMMUNICATION_STATUS.WRITING;
                                 // Format both formats the tag as NDEF and writes the message in one
                                 // call, so no separate WriteNdefMessage is needed.
                                 ndefFormat.Format(message);
