@@ -51,11 +51,11 @@ namespace MaterialButton.Activities.Settings
         {
             switch (_mode)
             {
-                case 0:
+                case CONNECTED_MODULE_CONST.NOTHING:
                     _bnModuleNothing.SetTextColor(Resources.GetColor(Resource.Color.white));
                     _bnModuleRGB.SetTextColor(Resources.GetColor(Resource.Color.black));
                     break;
-                case 1:
+                case CONNECTED_MODULE_CONST.RGB:
                     _bnModuleNothing.SetTextColor(Resources.GetColor(Resource.Color.black));
                     _bnModuleRGB.SetTextColor(Resources.GetColor(Resource.Color.white));
                     break;
@@ -64,14 +64,14 @@ namespace MaterialButton.Activities.Settings
 
         private void _bnModuleNothing_Click(object sender, EventArgs e)
         {
-            _mode = 0;
+            _mode = CONNECTED_MODULE_CONST.NOTHING;
 
             _ModeValtozas();
         }
 
         private void _bnModuleRGB_Click(object sender, EventArgs e)
         {
-            _mode = 1;
+            _mode = CONNECTED_MODULE_CONST.RGB;
 
             _ModeValtozas();
         }

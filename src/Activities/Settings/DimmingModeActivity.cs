@@ -52,11 +52,11 @@ namespace MaterialButton.Activities.Settings
         {
             switch (_mode)
             {
-                case 0:
+                case DIMMING_MODE_CONST.INDUKTIV:
                     _bnInductiveButton.SetTextColor(Resources.GetColor(Resource.Color.white));
                     _bnCapacitiveButton.SetTextColor(Resources.GetColor(Resource.Color.black));
                     break;
-                case 1:
+                case DIMMING_MODE_CONST.KAPACITIV:
                     _bnInductiveButton.SetTextColor(Resources.GetColor(Resource.Color.black));
                     _bnCapacitiveButton.SetTextColor(Resources.GetColor(Resource.Color.white));
                     break;
@@ -65,14 +65,14 @@ namespace MaterialButton.Activities.Settings
 
         private void _bnInductiveButton_Click(object sender, EventArgs e)
         {
-            _mode = 0;
+            _mode = DIMMING_MODE_CONST.INDUKTIV;
 
             _ModeValtozas();
         }
 
         private void _bnCapacitiveButton_Click(object sender, EventArgs e)
         {
-            _mode = 1;
+            _mode = DIMMING_MODE_CONST.KAPACITIV;
 
             _ModeValtozas();
         }

@@ -54,17 +54,17 @@ namespace MaterialButton.Activities.Settings
         {
             switch (_mode)
             {
-                case 0:
+                case DEVICE_MODE_CONST.GOMB:
                     _bnModeButton.SetTextColor(Resources.GetColor(Resource.Color.white));
                     _bnModeSwitch.SetTextColor(Resources.GetColor(Resource.Color.black));
                     _bnModeDimmer.SetTextColor(Resources.GetColor(Resource.Color.black));
                     break;
-                case 1:
+                case DEVICE_MODE_CONST.KAPCSOLO:
                     _bnModeButton.SetTextColor(Resources.GetColor(Resource.Color.black));
                     _bnModeSwitch.SetTextColor(Resources.GetColor(Resource.Color.white));
                     _bnModeDimmer.SetTextColor(Resources.GetColor(Resource.Color.black));
                     break;
-                case 2:
+                case DEVICE_MODE_CONST.DIMMER:
                     _bnModeButton.SetTextColor(Resources.GetColor(Resource.Color.black));
                     _bnModeSwitch.SetTextColor(Resources.GetColor(Resource.Color.black));
                     _bnModeDimmer.SetTextColor(Resources.GetColor(Resource.Color.white));
@@ -74,21 +74,21 @@ namespace MaterialButton.Activities.Settings
 
         private void _bnModeButton_Click(object sender, EventArgs e)
         {
-            _mode = 0;
+            _mode = DEVICE_MODE_CONST.GOMB;
 
             _ModeValtozas();
         }
 
         private void _bnModeSwitch_Click(object sender, EventArgs e)
         {
-            _mode = 1;
+            _mode = DEVICE_MODE_CONST.KAPCSOLO;
 
             _ModeValtozas();
         }
 
         private void _bnModeDimmer_Click(object sender, EventArgs e)
         {
-            _mode = 2;
+            _mode = DEVICE_MODE_CONST.DIMMER;
 
             _ModeValtozas();
         }

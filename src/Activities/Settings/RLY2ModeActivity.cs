@@ -64,12 +64,12 @@ namespace MaterialButton.Activities.Settings
 			
 			switch(_mode)
 			{
-				case 0:
+				case RLY2_MODE_CONST.NORMAL:
 					_bnNormalButton.SetTextColor(Resources.GetColor(Resource.Color.blue));
 					_bnShutterButton.SetTextColor(Resources.GetColor(Resource.Color.dark_gray));
 					break;
 
-				case 1:
+				case RLY2_MODE_CONST.REDONY:
 					_bnNormalButton.SetTextColor(Resources.GetColor(Resource.Color.dark_gray));
 					_bnShutterButton.SetTextColor(Resources.GetColor(Resource.Color.blue));
 					break;
@@ -78,13 +78,13 @@ namespace MaterialButton.Activities.Settings
 
 		private void _bnNormalButton_Click(object sender, EventArgs e)
 		{
-			_mode = 0;
+			_mode = RLY2_MODE_CONST.NORMAL;
 			_ModeValtozas();
 		}
 
 		private void _bnShutterButton_Click(object sender, EventArgs e)
 		{
-			_mode = 1;
+			_mode = RLY2_MODE_CONST.REDONY;
 			_ModeValtozas();
 		}
 

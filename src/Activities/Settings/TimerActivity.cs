@@ -123,17 +123,17 @@ namespace MaterialButton.Activities.Settings
         {
             switch (_mode)
             {
-                case 0:
+                case TIMER_MODE_CONST.REPEAT:
                     _bnTimerModeRepeat.SetBackgroundColor(Resources.GetColor(Resource.Color.primaryColor));
                     _bnTimerModeTurnOff.SetBackgroundDrawable(Resources.GetDrawable(Resource.Drawable.button));
                     _bnTimerModeNothing.SetBackgroundDrawable(Resources.GetDrawable(Resource.Drawable.button));
                     break;
-                case 1:
+                case TIMER_MODE_CONST.TURN_OFF:
                     _bnTimerModeRepeat.SetBackgroundDrawable(Resources.GetDrawable(Resource.Drawable.button));
                     _bnTimerModeTurnOff.SetBackgroundColor(Resources.GetColor(Resource.Color.primaryColor));
                     _bnTimerModeNothing.SetBackgroundDrawable(Resources.GetDrawable(Resource.Drawable.button));
                     break;
-                case 2:
+                case TIMER_MODE_CONST.NOTHING:
                     _bnTimerModeRepeat.SetBackgroundDrawable(Resources.GetDrawable(Resource.Drawable.button));
                     _bnTimerModeTurnOff.SetBackgroundDrawable(Resources.GetDrawable(Resource.Drawable.button));
                     _bnTimerModeNothing.SetBackgroundColor(Resources.GetColor(Resource.Color.primaryColor));
@@ -162,19 +162,19 @@ namespace MaterialButton.Activities.Settings
 
         private void _bnTimerModeRepeat_Click(object sender, EventArgs e)
         {
-            _mode = 0;
+            _mode = TIMER_MODE_CONST.REPEAT;
             _ModeValtozas();
         }
 
         private void _bnTimerModeTurnOff_Click(object sender, EventArgs e)
         {
-            _mode = 1;
+            _mode = TIMER_MODE_CONST.TURN_OFF;
             _ModeValtozas();
         }
 
         private void _bnTimerModeNothing_Click(object sender, EventArgs e)
         {
-            _mode = 2;
+            _mode = TIMER_MODE_CONST.NOTHING;
             _ModeValtozas();
         }
     }

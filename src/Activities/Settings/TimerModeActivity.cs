@@ -63,12 +63,12 @@ namespace MaterialButton.Activities.Settings
 
             switch (_mode)
             {
-                case 0:
+                case TIMER_MODE_CONST.REPEAT:
                     _bnTimerModeRepeat.SetTextColor(Resources.GetColor(Resource.Color.blue));
                     _bnTimerModeTurnOff.SetTextColor(Resources.GetColor(Resource.Color.dark_gray));
                     break;
 
-                case 1:
+                case TIMER_MODE_CONST.TURN_OFF:
                     _bnTimerModeRepeat.SetTextColor(Resources.GetColor(Resource.Color.dark_gray));
                     _bnTimerModeTurnOff.SetTextColor(Resources.GetColor(Resource.Color.blue));
                     break;
@@ -77,13 +77,13 @@ namespace MaterialButton.Activities.Settings
 
         private void _bnTimerModeRepeat_Click(object sender, EventArgs e)
         {
-            _mode = 0;
+            _mode = TIMER_MODE_CONST.REPEAT;
             _ModeValtozas();
         }
 
         private void _bnTimerModeTurnOff_Click(object sender, EventArgs e)
         {
-            _mode = 1;
+            _mode = TIMER_MODE_CONST.TURN_OFF;
             _ModeValtozas();
         }
 
