@@ -43,9 +43,9 @@ namespace MaterialButton
         {
             using (MemoryStream ms = new MemoryStream(data))
             {
-                BinaryReader bw = new BinaryReader(ms);
-                WhiteTemp = bw.ReadUInt16();
-                Address = bw.ReadByte();
+                BinaryReader br = new BinaryReader(ms);
+                WhiteTemp = br.ReadUInt16();
+                Address = br.ReadByte();
             }
         }
 

@@ -85,20 +85,20 @@ namespace MaterialButton
             {
                 // Fewer than 17 bytes throws EndOfStreamException, and bytes after the Timer are
                 // ignored.
-                BinaryReader bw = new BinaryReader(ms);
-                TouchSense = bw.ReadByte();
-                SaveState = bw.ReadByte();
-                Passwd = bw.ReadUInt32();
-                Available = bw.ReadByte();
-                Mode = bw.ReadByte();
-                TurnOffDuty = bw.ReadByte();
-                DimmingMinDuty = bw.ReadByte();
-                DimmingMaxDuty = bw.ReadByte();
-                DimmingTime = bw.ReadByte();
-                SwitchingTime = bw.ReadByte();
-                ControllerOn = bw.ReadByte();
-                Address = bw.ReadByte();
-                Timer = bw.ReadUInt16();
+                BinaryReader br = new BinaryReader(ms);
+                TouchSense = br.ReadByte();
+                SaveState = br.ReadByte();
+                Passwd = br.ReadUInt32();
+                Available = br.ReadByte();
+                Mode = br.ReadByte();
+                TurnOffDuty = br.ReadByte();
+                DimmingMinDuty = br.ReadByte();
+                DimmingMaxDuty = br.ReadByte();
+                DimmingTime = br.ReadByte();
+                SwitchingTime = br.ReadByte();
+                ControllerOn = br.ReadByte();
+                Address = br.ReadByte();
+                Timer = br.ReadUInt16();
             }
         }
     }

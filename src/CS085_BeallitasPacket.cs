@@ -95,29 +95,29 @@ namespace MaterialButton
         {
             using (MemoryStream ms = new MemoryStream(data))
             {
-                BinaryReader bw = new BinaryReader(ms);
-                TouchSense = bw.ReadByte();
-                SaveState = bw.ReadByte();
-                Passwd = bw.ReadUInt32();
-                Available = bw.ReadByte();
-                Mode[0] = bw.ReadByte();
-                Mode[1] = bw.ReadByte();
-                TurnOffDuty[0] = bw.ReadByte();
-                TurnOffDuty[1] = bw.ReadByte();
-                DimmingMinDuty[0] = bw.ReadByte();
-                DimmingMinDuty[1] = bw.ReadByte();
-                DimmingMaxDuty[0] = bw.ReadByte();
-                DimmingMaxDuty[1] = bw.ReadByte();
-                DimmingTime[0] = bw.ReadByte();
-                DimmingTime[1] = bw.ReadByte();
-                SwitchingTime[0] = bw.ReadByte();
-                SwitchingTime[1] = bw.ReadByte();
-                ControllerOn[0] = bw.ReadByte();
-                ControllerOn[1] = bw.ReadByte();
-                Address[0] = bw.ReadByte();
-                Address[1] = bw.ReadByte();
-                Timer[0] = bw.ReadUInt16();
-                Timer[1] = bw.ReadUInt16();
+                BinaryReader br = new BinaryReader(ms);
+                TouchSense = br.ReadByte();
+                SaveState = br.ReadByte();
+                Passwd = br.ReadUInt32();
+                Available = br.ReadByte();
+                Mode[0] = br.ReadByte();
+                Mode[1] = br.ReadByte();
+                TurnOffDuty[0] = br.ReadByte();
+                TurnOffDuty[1] = br.ReadByte();
+                DimmingMinDuty[0] = br.ReadByte();
+                DimmingMinDuty[1] = br.ReadByte();
+                DimmingMaxDuty[0] = br.ReadByte();
+                DimmingMaxDuty[1] = br.ReadByte();
+                DimmingTime[0] = br.ReadByte();
+                DimmingTime[1] = br.ReadByte();
+                SwitchingTime[0] = br.ReadByte();
+                SwitchingTime[1] = br.ReadByte();
+                ControllerOn[0] = br.ReadByte();
+                ControllerOn[1] = br.ReadByte();
+                Address[0] = br.ReadByte();
+                Address[1] = br.ReadByte();
+                Timer[0] = br.ReadUInt16();
+                Timer[1] = br.ReadUInt16();
             }
         }
     }

@@ -88,21 +88,21 @@ namespace MaterialButton
             // Address are ignored.
             using (MemoryStream ms = new MemoryStream(data))
             {
-                BinaryReader bw = new BinaryReader(ms);
-                MotionSense = bw.ReadByte();
-                SaveState = bw.ReadByte();
-                Passwd = bw.ReadUInt32();
-                Available = bw.ReadByte();
-                TurnOffDuty = bw.ReadByte();
-                TurnOnDuty = bw.ReadByte();
-                SwitchingTime = bw.ReadByte();
-                ColorRed = bw.ReadUInt16();
-                ColorGreen = bw.ReadUInt16();
-                ColorBlue = bw.ReadUInt16();
-                Timer = bw.ReadUInt16();
-                TimerMode = bw.ReadByte();
-                ControllerOn = bw.ReadByte();
-                Address = bw.ReadByte();
+                BinaryReader br = new BinaryReader(ms);
+                MotionSense = br.ReadByte();
+                SaveState = br.ReadByte();
+                Passwd = br.ReadUInt32();
+                Available = br.ReadByte();
+                TurnOffDuty = br.ReadByte();
+                TurnOnDuty = br.ReadByte();
+                SwitchingTime = br.ReadByte();
+                ColorRed = br.ReadUInt16();
+                ColorGreen = br.ReadUInt16();
+                ColorBlue = br.ReadUInt16();
+                Timer = br.ReadUInt16();
+                TimerMode = br.ReadByte();
+                ControllerOn = br.ReadByte();
+                Address = br.ReadByte();
             }
         }
     }

@@ -401,16 +401,16 @@ namespace MaterialButton.Activities
             _readIntent = null;
             _isJelszavas = false;
             
-            byte[] T = _comm.Read(intent, tag);
+            byte[] payload = _comm.Read(intent, tag);
             
-            if (T == null)
+            if (payload == null)
             {
                 Log.Error("12345", "_readingLogic - Hiba az olvasas soran");
                 Toast.MakeText(this, "Olvasási hiba", ToastLength.Long).Show();
             }
             else
             {
-                _buildPackets(T);
+                _buildPackets(payload);
             }
         }
 

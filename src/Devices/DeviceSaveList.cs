@@ -24,10 +24,10 @@ namespace MaterialButton.Devices
         public bool WriteToJson()
         {
             Log.Debug("12345", "Eszkozok kiirasa fajlba");
-            string a = JsonConvert.SerializeObject(SavedList, Formatting.Indented);
-            Log.Debug("12345", a);
+            string json = JsonConvert.SerializeObject(SavedList, Formatting.Indented);
+            Log.Debug("12345", json);
             try { 
-            File.WriteAllText(_filename, a);
+            File.WriteAllText(_filename, json);
             Log.Debug("12345", "Eszkozok kiirasa sikeres");
                 return true;
             }catch (Exception ex)

@@ -166,9 +166,9 @@ namespace MaterialButton.Activities.Settings
 
         private void _bnFineTuning_Click(object sender, EventArgs e)
         {
-            Intent inte = new Intent(this, typeof(TouchSenseActivity));
-            inte.PutExtra("touchSense", _touchSense);
-            StartActivityForResult(inte, SETTING_TYPE_CONST.TOUCH_SENSE);
+            Intent intent = new Intent(this, typeof(TouchSenseActivity));
+            intent.PutExtra("touchSense", _touchSense);
+            StartActivityForResult(intent, SETTING_TYPE_CONST.TOUCH_SENSE);
         }
 
         protected override void BnOk_Click(object sender, EventArgs e)

@@ -83,22 +83,22 @@ namespace MaterialButton.Activities.Settings
             var halfy = _ivSpinnerTouch.Height / 2;
             var _valx = e.Event.GetX() - halfx;
             var _valy = ((e.Event.GetY() - halfy) * -1);
-            var radius_rad = Math.Atan2(_valy, _valx);
-            double radius_to_angle = radius_rad / Math.PI * 180;
-            radius_to_angle *= -1;
-            if (radius_to_angle < 0) radius_to_angle = 360 + radius_to_angle;
+            var angle_rad = Math.Atan2(_valy, _valx);
+            double angle = angle_rad / Math.PI * 180;
+            angle *= -1;
+            if (angle < 0) angle = 360 + angle;
 
-            var bullshit = radius_to_angle - 135.0;
-            if (bullshit < 0)    // ha balfelüli negyed
-                bullshit += 360; // akkor jobbrafelüli negyedbe tolom
+            var rotation = angle - 135.0;
+            if (rotation < 0)    // ha balfelüli negyed
+                rotation += 360; // akkor jobbrafelüli negyedbe tolom
 
-            if (bullshit > 270 && bullshit < 315) // ha negativ szöget kapunk, akkor nullától jobbra van
-                bullshit = 270;
+            if (rotation > 270 && rotation < 315) // ha negativ szöget kapunk, akkor nullától jobbra van
+                rotation = 270;
 
-            if (bullshit >= 315 && bullshit < 360) // ha negativ szöget kapunk, akkor nullától jobbra van
-                bullshit = 0;
+            if (rotation >= 315 && rotation < 360) // ha negativ szöget kapunk, akkor nullától jobbra van
+                rotation = 0;
 
-            _SetProgress((int)((bullshit / 270) * 99));
+            _SetProgress((int)((rotation / 270) * 99));
         }
 
         private void _ibPlus_Click(object sender, EventArgs e)
