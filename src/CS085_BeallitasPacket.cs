@@ -59,7 +59,7 @@ namespace MaterialButton
                 BinaryWriter bw = new BinaryWriter(ms);
                 bw.Write((byte)TouchSense);
                 bw.Write((byte)SaveState);
-                bw.Write((uint)Passwd);
+                bw.Write(Passwd);
                 bw.Write((byte)Available);
                 // Values are cut to their low byte, so a Mode of 257 goes out as 1. Timer entries
                 // keep their low 16 bits, so 65536 becomes 0.

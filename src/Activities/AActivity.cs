@@ -457,7 +457,7 @@ namespace MaterialButton.Activities
                                     CS084_BeallitasPacket bp084 = new CS084_BeallitasPacket();
                                     bp084.FromBytes(packet.Adat);
                                     
-                                    _isJelszavas = bp084.Passwd == 0xFFFF_FFFE ? true : false;
+                                    _isJelszavas = bp084.Passwd == 0xFFFF_FFFE;
                                     _readIntent = new Intent(this, typeof(Devices.CS084BeallitasActivity));
                                     _readIntent.PutExtra("beallitasPacket", JsonConvert.SerializeObject(bp084));
 
@@ -468,7 +468,7 @@ namespace MaterialButton.Activities
                                     CS085_BeallitasPacket bp085 = new CS085_BeallitasPacket();
                                     bp085.FromBytes(packet.Adat);
                                     
-                                    _isJelszavas = bp085.Passwd == 0xFFFF_FFFE ? true : false;
+                                    _isJelszavas = bp085.Passwd == 0xFFFF_FFFE;
                                     _readIntent = new Intent(this, typeof(Devices.CS085BeallitasActivity));
                                     _readIntent.PutExtra("beallitasPacket", JsonConvert.SerializeObject(bp085));
 
@@ -479,7 +479,7 @@ namespace MaterialButton.Activities
                                     CS097_BeallitasPacket bp097 = new CS097_BeallitasPacket();
                                     bp097.FromBytes(packet.Adat);
                                     
-                                    _isJelszavas = bp097.Passwd == 0xFFFF_FFFE ? true : false;
+                                    _isJelszavas = bp097.Passwd == 0xFFFF_FFFE;
                                     _readIntent = new Intent(this, typeof(Devices.CS097BeallitasActivity));
                                     _readIntent.PutExtra("beallitasPacket", JsonConvert.SerializeObject(bp097));
 

@@ -191,8 +191,7 @@ namespace MaterialButton.Activities.Devices
                         _beallitasPacket.Address = data.GetIntExtra("address", 255);
                         break;
                     case SETTING_TYPE_CONST.PASSWORD:
-                        long temp = data.GetLongExtra("password", uint.MaxValue);
-                        _beallitasPacket.Passwd = (uint)temp;
+                        _beallitasPacket.Passwd = (uint)data.GetLongExtra("password", uint.MaxValue);
                         _beallitasPacket.Available = data.GetIntExtra("available", 0);
                         if (_beallitasPacket.Passwd != uint.MaxValue)
                         {

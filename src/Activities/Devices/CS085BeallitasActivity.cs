@@ -252,8 +252,7 @@ namespace MaterialButton.Activities.Devices
                         _beallitasPacket.Address[_gombSorszam] = data.GetIntExtra("address", 255);
                         break;
                     case SETTING_TYPE_CONST.PASSWORD:
-                        long longTemp = data.GetLongExtra("password", UInt32.MaxValue);
-                        _beallitasPacket.Passwd = (uint)longTemp;
+                        _beallitasPacket.Passwd = (uint)data.GetLongExtra("password", UInt32.MaxValue);
                         _beallitasPacket.Available = data.GetIntExtra("available", 0);
                         if (_beallitasPacket.Passwd != UInt32.MaxValue)
                         {
@@ -388,8 +387,8 @@ namespace MaterialButton.Activities.Devices
             _tvDimmingMinDutyValue.Text = $"{_beallitasPacket.DimmingMinDuty[_gombSorszam].ToString()}%";
             _tvDimmingMaxDutyValue.Text = $"{_beallitasPacket.DimmingMaxDuty[_gombSorszam].ToString()}%";
             _tvDimmingTimeValue.Text = $"{_beallitasPacket.DimmingTime[_gombSorszam].ToString()} {GetString(Resource.String.masodperc)}";
-            _tvSwitchingTimeValue.Text = $"{ SecondsToTimeString((int)_beallitasPacket.SwitchingTime[_gombSorszam])}";
-            _tvTimerValue.Text = $"{SecondsToTimeString((int)_beallitasPacket.Timer[_gombSorszam])}";
+            _tvSwitchingTimeValue.Text = $"{ SecondsToTimeString(_beallitasPacket.SwitchingTime[_gombSorszam])}";
+            _tvTimerValue.Text = $"{SecondsToTimeString(_beallitasPacket.Timer[_gombSorszam])}";
             // eszköz belső modul címe
             if (_beallitasPacket.Address[_gombSorszam] == 255)
             {

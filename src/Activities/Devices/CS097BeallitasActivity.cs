@@ -157,8 +157,7 @@ namespace MaterialButton.Activities.Devices
                         break;
 
                     case SETTING_TYPE_CONST.PASSWORD:
-                        var pswd = data.GetLongExtra("password", 0xFFFFFFFF);
-                        _beallitasPacket.Passwd = (uint)pswd;
+                        _beallitasPacket.Passwd = (uint)data.GetLongExtra("password", 0xFFFFFFFF);
 
                         _beallitasPacket.Available = data.GetIntExtra("available", 0);
 

@@ -18,7 +18,7 @@ namespace MaterialButton.Activities.Devices.MaterialButtonCommon
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
-            callerIntent = new Intent(this, ((object)CallingActivity).GetType());
+            callerIntent = new Intent(this, CallingActivity.GetType());
         }
 
         protected void SetAlCim(Toolbar tbAlCim, string alcim)
