@@ -52,9 +52,9 @@ namespace MaterialButton.Activities
             {
                 foreach (DeviceSaveModel device in MainMenuActivity.DeviceList.SavedList)
                 {
-                    var btnn = new Button(this, null, 0, Resource.Style.SimpleCompexButtonStyle)
+                    var deviceButton = new Button(this, null, 0, Resource.Style.SimpleCompexButtonStyle)
                     { Text = device.Name };
-                    btnn.Click += delegate
+                    deviceButton.Click += delegate
                     {
                         IPacket beallitasPacket = _ObjectToBeallitasPacket(device.DeviceType, device.SettingsPacket);
                         Intent intent = new Intent(this, device.ActivityType);
@@ -64,7 +64,7 @@ namespace MaterialButton.Activities
                         intent.PutExtra("userLevel", userLevel);
                         StartActivity(intent);
                     };
-                    _llSavedDevices.AddView(btnn,
+                    _llSavedDevices.AddView(deviceButton,
                         new DrawerLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent));
                 }
             }

@@ -14,7 +14,7 @@ namespace MaterialButton.Activities.Settings
 	[Activity(Label = "")]
 	public class MotionSenseActivity : ASettingsActivity
 	{
-		private int _address;
+		private int _motionSense;
 		private SeekBar _sbMotionSense;
 		private View vPillar1;
 		private View vPillar2;
@@ -33,7 +33,7 @@ namespace MaterialButton.Activities.Settings
 
 			SetContentView(Resource.Layout.MotionSenseActivity);
 
-			_address = Intent.GetIntExtra("motionSense", 17);
+			_motionSense = Intent.GetIntExtra("motionSense", 17);
 
 			_LayoutInit();
 
@@ -213,17 +213,17 @@ namespace MaterialButton.Activities.Settings
 		private void _sbMotionSense_ProgressChanged(object sender, SeekBar.ProgressChangedEventArgs e)
 		{
 			_SetPillars(e.Progress);
-			_address = 17 + e.Progress * 5;
+			_motionSense = 17 + e.Progress * 5;
 		}
 
 		private void _Feltolt()
 		{
-			_sbMotionSense.Progress = (_address - 17) / 5;
+			_sbMotionSense.Progress = (_motionSense - 17) / 5;
 		}
 
 		protected override void BnOk_Click(object sender, System.EventArgs e)
 		{
-			callerIntent.PutExtra("motionSense", _address);
+			callerIntent.PutExtra("motionSense", _motionSense);
 			base.BnOk_Click(sender, e);
 		}
 	}
