@@ -58,19 +58,19 @@ namespace MaterialButton
             }
             catch(Exception ex)
             {
-                Log.Error("12345", ex.ToString());
+                Log.Error(LOG_TAGS.ALAP, ex.ToString());
             }
             return null;
         }
 
         public byte[] _readFromTag(Intent intent, Tag tag)
         {
-            Log.Debug("12345", "Read - ReadFromTag");
+            Log.Debug(LOG_TAGS.ALAP, "Read - ReadFromTag");
             try
             {
                 if (tag == null)
                 {
-                    Log.Debug("12345", "Read - Tag NULL");
+                    Log.Debug(LOG_TAGS.ALAP, "Read - Tag NULL");
                     return null;
                 }
 
@@ -78,7 +78,7 @@ namespace MaterialButton
                 // dispatches the tag, so the tag is not touched here. The result is null if the
                 // intent carried none.
                 var rawMessages = intent.GetParcelableArrayExtra(NfcAdapter.ExtraNdefMessages);
-                Log.Debug("12345", string.Format("Read - RawMessages: {0}", rawMessages == null ? "NULL" : rawMessages.Length.ToString()));
+                Log.Debug(LOG_TAGS.ALAP, string.Format("Read - RawMessages: {0}", rawMessages == null ? "NULL" : rawMessages.Length.ToString()));
                 if (rawMessages != null)
                 {
                     NdefMessage[] messages = new NdefMessage[rawMessages.Length];
@@ -88,11 +88,11 @@ namespace MaterialButton
                     for (int i = 0; i < rawMessages.Length; i++)
                     {
                         messages[i] = (NdefMessage)rawMessages[i];
-                        Log.Debug("12345", string.Format("Read - NdefMessage BA: {0}", messages[i].ToByteArray().ByteDump()));
+                        Log.Debug(LOG_TAGS.ALAP, string.Format("Read - NdefMessage BA: {0}", messages[i].ToByteArray().ByteDump()));
                         NdefRecord[] messageRecords = messages[i].GetRecords();
                         if (messageRecords != null)
                         {
-                            Log.Debug("12345", "Read - NdefRecords Length: {0}", messageRecords.Length);
+                            Log.Debug(LOG_TAGS.ALAP, "Read - NdefRecords Length: {0}", messageRecords.Length);
                             if (messageRecords.Length > 0)
                             {
                                 // Only the payload bytes are returned; the record's type, id and
@@ -105,7 +105,7 @@ namespace MaterialButton
             }
             catch(Exception ex)
             {
-                Log.Error("12345", ex.ToString());
+                Log.Error(LOG_TAGS.ALAP, ex.ToString());
             }
             // Reached when the intent has no messages, when no message has a record, or after a
             // caught exception.
@@ -118,13 +118,13 @@ namespace MaterialButton
         /// </summary>
         private void _logNdefRecord(NdefRecord ndefRecord)
         {
-            Log.Info("12345", "Read - NdefRecord Tnf: {0}", ndefRecord.Tnf.ToString());
-            Log.Info("12345", "Read - NdefRecord Id: {0}", ndefRecord.GetId().ByteDump());
+            Log.Info(LOG_TAGS.ALAP, "Read - NdefRecord Tnf: {0}", ndefRecord.Tnf.ToString());
+            Log.Info(LOG_TAGS.ALAP, "Read - NdefRecord Id: {0}", ndefRecord.GetId().ByteDump());
             var payload = ndefRecord.GetPayload();
-            Log.Info("12345", "Read - NdefRecord PL: {0}", payload.ByteDump());
-            Log.Info("12345", "Read - NdefRecord BA: {0}", ndefRecord.ToByteArray().ByteDump());
+            Log.Info(LOG_TAGS.ALAP, "Read - NdefRecord PL: {0}", payload.ByteDump());
+            Log.Info(LOG_TAGS.ALAP, "Read - NdefRecord BA: {0}", ndefRecord.ToByteArray().ByteDump());
             if (payload.Length > 1)
-                Log.Info("12345", "Read - NdefRecord String: {0}", System.Text.Encoding.ASCII.GetString(payload));
+                Log.Info(LOG_TAGS.ALAP, "Read - NdefRecord String: {0}", System.Text.Encoding.ASCII.GetString(payload));
         }
 
         public bool Write(Tag tag, byte parancs, byte[] data)
@@ -137,7 +137,7 @@ namespace MaterialButton
             }
             catch(Exception ex)
             {
-                Log.Error("12345", ex.ToString());
+                Log.Error(LOG_TAGS.ALAP, ex.ToString());
             }
             return false;
         }
@@ -146,10 +146,10 @@ namespace MaterialButton
         {
             try
             {
-                Log.Info("12345", "_writeToTag");
+                Log.Info(LOG_TAGS.ALAP, "_writeToTag");
                 if (tag == null)
                 {
-                    Log.Info("12345", "_writeToTag: Tag NULL");
+                    Log.Info(LOG_TAGS.ALAP, "_writeToTag: Tag NULL");
                     return false;
                 }
                 if (tag != null)
@@ -159,21 +159,21 @@ namespace MaterialButton
                     Ndef ndef = Ndef.Get(tag);
                     if (ndef != null)
                     {
-                        Log.Info("12345", "WriteToTag: IsWritable {0}", ndef.IsWritable);
+                        Log.Info(LOG_TAGS.ALAP, "WriteToTag: IsWritable {0}", ndef.IsWritable);
                         
                         // A read-only NDEF tag ends in false without a connection being made.
                         if (ndef.IsWritable)
                         {
                             NdefMessage newMessage = _createNdefMessage(parancs, packet);
-                            Log.Info("12345", "Write: {0}", newMessage.ToByteArray().ByteDump());
+                            Log.Info(LOG_TAGS.ALAP, "Write: {0}", newMessage.ToByteArray().ByteDump());
 
-                            Log.Info("12345", "Connecting...");
+                            Log.Info(LOG_TAGS.ALAP, "Connecting...");
                             // Connect must come before WriteNdefMessage, and the write replaces
                             // the tag's whole NDEF message; the connection is closed either way.
                             ndef.Connect();
                             try
                             {
-                                Log.Info("12345", "Writing...");
+                                Log.Info(LOG_TAGS.ALAP, "Writing...");
                                 ndef.WriteNdefMessage(newMessage);
                             }
                             finally
@@ -186,7 +186,7 @@ namespace MaterialButton
                     }
                     else
                     {
-                        Log.Info("12345", "WriteToTag: ndef NULL");
+                        Log.Info(LOG_TAGS.ALAP, "WriteToTag: ndef NULL");
                         // A tag that is not yet NDEF-formatted is formatted and given its first
                         // message in one Format call.
                         NdefFormatable format = NdefFormatable.Get(tag);
@@ -194,11 +194,11 @@ namespace MaterialButton
                         if (format != null)
                         {
                             var ndefMessage = _createNdefMessage(parancs, packet);
-                            Log.Info("12345", "Connecting...");
+                            Log.Info(LOG_TAGS.ALAP, "Connecting...");
                             format.Connect();
                             try
                             {
-                                Log.Info("12345", "Writing...");
+                                Log.Info(LOG_TAGS.ALAP, "Writing...");
                                 format.Format(ndefMessage);
                             }
                             finally
@@ -210,18 +210,18 @@ namespace MaterialButton
                         }
                         else
                         {
-                            Log.Info("12345", "NDEF is not supported");
+                            Log.Info(LOG_TAGS.ALAP, "NDEF is not supported");
                         }
                     }
                 }
                 else
                 {
-                    Log.Info("12345", "WriteToTag: tag NULL");
+                    Log.Info(LOG_TAGS.ALAP, "WriteToTag: tag NULL");
                 }
             }
             catch(Exception ex)
             {
-                Log.Error("12345", ex.ToString());
+                Log.Error(LOG_TAGS.ALAP, ex.ToString());
             }
             // False covers a read-only tag, a tag with neither technology, and any caught
             // exception.
@@ -230,7 +230,7 @@ namespace MaterialButton
 
         private NdefMessage _createNdefMessage(byte parancs, byte[] packet)
         {
-            Log.Info("12345", "_createNdefMessage");
+            Log.Info(LOG_TAGS.ALAP, "_createNdefMessage");
             // The MIME record comes first. A later Read returns the first record's payload, so it
             // gets back the start byte and the packet bytes.
             NdefRecord mimeRecord = _createMimeRecord(parancs, packet);
@@ -240,7 +240,7 @@ namespace MaterialButton
 
         private NdefRecord _createMimeRecord(byte parancs, byte[] packet)
         {
-            Log.Info("12345", "_createMimeRecord");
+            Log.Info(LOG_TAGS.ALAP, "_createMimeRecord");
             BasePacket basePacket = new BasePacket(parancs, packet);
             var headerData = basePacket.ToBytes();
             // One extra byte holds the leading start marker. For example, a 5-byte header gives a
@@ -248,7 +248,7 @@ namespace MaterialButton
             var data = new byte[headerData.Length + 1];
             data[0] = 1; // Packet start
             System.Buffer.BlockCopy(headerData, 0, data, 1, headerData.Length);
-            Log.Info("12345", "NdefRecord.CreateMime");
+            Log.Info(LOG_TAGS.ALAP, "NdefRecord.CreateMime");
             // The payload is stored under a fixed custom MIME type, so the record can be
             // recognised by its type.
             return NdefRecord.CreateMime("application/hu.talsatix.materialbutton", data);
@@ -256,7 +256,7 @@ namespace MaterialButton
 
         private NdefRecord _createAARecord()
         {
-            Log.Info("12345", "_createAARecord");
+            Log.Info(LOG_TAGS.ALAP, "_createAARecord");
             // An Android application record naming the package, so that scanning the tag opens
             // that app.
             return NdefRecord.CreateApplicationRecord("hu.talsatix.materialbutton");

@@ -62,7 +62,7 @@ namespace MaterialButton.Activities
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
-            Log.Info("12345", "Activity - OnCreate : {0}", base.Class.SimpleName);
+            Log.Info(LOG_TAGS.ALAP, "Activity - OnCreate : {0}", base.Class.SimpleName);
             Window.SetStatusBarColor(Resources.GetColor(Resource.Color.colorPrimaryDark));
             ActionBar.SetIcon(null);
             this.RequestedOrientation = ScreenOrientation.Portrait;
@@ -80,7 +80,7 @@ namespace MaterialButton.Activities
             _passwordPacket = new PasswordPacket();
             
             _path = Android.App.Application.Context.FilesDir.Path;
-            _filename = Path.Combine(_path, "PasswordsSave.txt");
+            _filename = Path.Combine(_path, SAVE_LOCATIONS.PASSWORDS_SAVE_FILE);
 
             _comm = new Communication();
 
@@ -89,7 +89,7 @@ namespace MaterialButton.Activities
 
         protected void _exceptionHandling(Exception ex)
         {
-            Log.Error("12345", ex.ToString());
+            Log.Error(LOG_TAGS.ALAP, ex.ToString());
         }
 
         public override bool OnCreateOptionsMenu(IMenu menu)
@@ -123,7 +123,7 @@ namespace MaterialButton.Activities
         {
             try
             {
-                Log.Info("12345", "Activity - OnResume : {0}", base.Class.SimpleName);
+                Log.Info(LOG_TAGS.ALAP, "Activity - OnResume : {0}", base.Class.SimpleName);
                 base.OnResume();
                 _startEnableForegroundDispatch();
 
@@ -139,13 +139,13 @@ namespace MaterialButton.Activities
         {
             try
             {
-                Log.Info("12345", "Activity - OnStart : {0}", base.Class.SimpleName);
+                Log.Info(LOG_TAGS.ALAP, "Activity - OnStart : {0}", base.Class.SimpleName);
                 base.OnStart();
 
             }
             catch (Exception ex)
             {
-                Log.Error("12345", ex.ToString());
+                Log.Error(LOG_TAGS.ALAP, ex.ToString());
             }
         }
 
@@ -153,7 +153,7 @@ namespace MaterialButton.Activities
         {
             try
             {
-                Log.Info("12345", "Activity - OnPause : {0}", base.Class.SimpleName);
+                Log.Info(LOG_TAGS.ALAP, "Activity - OnPause : {0}", base.Class.SimpleName);
                 base.OnPause();
                 if (_nfcAdapter != null)
                 {
@@ -162,7 +162,7 @@ namespace MaterialButton.Activities
             }
             catch (Exception ex)
             {
-                Log.Error("12345", ex.ToString());
+                Log.Error(LOG_TAGS.ALAP, ex.ToString());
             }
         }
 
@@ -170,12 +170,12 @@ namespace MaterialButton.Activities
         {
             try
             {
-                Log.Info("12345", "Activity - OnStop : {0}", base.Class.SimpleName);
+                Log.Info(LOG_TAGS.ALAP, "Activity - OnStop : {0}", base.Class.SimpleName);
                 base.OnStop();
             }
             catch (Exception ex)
             {
-                Log.Error("12345", ex.ToString());
+                Log.Error(LOG_TAGS.ALAP, ex.ToString());
             }
         }
 
@@ -183,12 +183,12 @@ namespace MaterialButton.Activities
         {
             try
             {
-                Log.Info("12345", "Activity - OnDestroy : {0}", base.Class.SimpleName);
+                Log.Info(LOG_TAGS.ALAP, "Activity - OnDestroy : {0}", base.Class.SimpleName);
                 base.OnDestroy();
             }
             catch (Exception ex)
             {
-                Log.Error("12345", ex.ToString());
+                Log.Error(LOG_TAGS.ALAP, ex.ToString());
             }
         }
 
@@ -196,16 +196,16 @@ namespace MaterialButton.Activities
         {
             try
             {
-                Log.Info("12345", "OnNewIntent");
+                Log.Info(LOG_TAGS.ALAP, "OnNewIntent");
                 base.OnNewIntent(intent);
 
                 if (intent == null)
                 {
-                    Log.Info("12345", "OnNewIntent - Intent NULL");
+                    Log.Info(LOG_TAGS.ALAP, "OnNewIntent - Intent NULL");
                     return;
                 }
 
-                Log.Info("12345", "OnNewIntent - Intent action: {0}", intent.Action);
+                Log.Info(LOG_TAGS.ALAP, "OnNewIntent - Intent action: {0}", intent.Action);
 
                 if (NfcAdapter.ActionTagDiscovered.Equals(intent.Action) || NfcAdapter.ActionNdefDiscovered.Equals(intent.Action))
                 {
@@ -213,12 +213,12 @@ namespace MaterialButton.Activities
                 }
                 else
                 {
-                    Log.Info("12345", "OnNewIntent - Intent action: Else");
+                    Log.Info(LOG_TAGS.ALAP, "OnNewIntent - Intent action: Else");
                 }
             }
             catch (Exception ex)
             {
-                Log.Error("12345", "{0}", ex);
+                Log.Error(LOG_TAGS.ALAP, "{0}", ex);
             }
         }
 
@@ -226,7 +226,7 @@ namespace MaterialButton.Activities
         {
             try
             {
-                Log.Info("12345", "OnKeyUp: {0}", keyCode);
+                Log.Info(LOG_TAGS.ALAP, "OnKeyUp: {0}", keyCode);
 
                 if (keyCode == Keycode.Back)
                 {
@@ -246,7 +246,7 @@ namespace MaterialButton.Activities
             }
             catch (Exception ex)
             {
-                Log.Error("12345", ex.ToString());
+                Log.Error(LOG_TAGS.ALAP, ex.ToString());
                 return false;
             }
         }
@@ -255,16 +255,16 @@ namespace MaterialButton.Activities
         {
             if (_nfcAdapter == null)
             {
-                Log.Info("12345", "NFC is not supported on this device!");
+                Log.Info(LOG_TAGS.ALAP, "NFC is not supported on this device!");
                 return;//NFC not available on this device      
             }
             if(this._nfcAdapter.IsEnabled == false)
             {
-                Log.Info("12345", "NFC is disabled!");
+                Log.Info(LOG_TAGS.ALAP, "NFC is disabled!");
             }
             else
             {
-                Log.Info("12345", "NFC Available");
+                Log.Info(LOG_TAGS.ALAP, "NFC Available");
             }
 
             IntentFilter intentFilter = new IntentFilter(NfcAdapter.ActionNdefDiscovered, MIME);
@@ -279,7 +279,7 @@ namespace MaterialButton.Activities
 
         private void _tagReceived(Intent intent)
         {
-            Log.Info("12345", "_tagReceived");
+            Log.Info(LOG_TAGS.ALAP, "_tagReceived");
             Tag tag = intent.GetParcelableExtra(NfcAdapter.ExtraTag) as Tag;
 
             _myTag = tag;
@@ -331,7 +331,7 @@ namespace MaterialButton.Activities
             }
             else
             {
-                Log.Info("12345", "tag NULL");
+                Log.Info(LOG_TAGS.ALAP, "tag NULL");
             }
         }
 
@@ -346,8 +346,8 @@ namespace MaterialButton.Activities
                 sTagId += oneByte.ToString("X2");
             }
 
-            Log.Info("12345", "tag Id: {0}", sTagId);
-            Log.Info("12345", "tag techlist: {0}", String.Join(";", techList));
+            Log.Info(LOG_TAGS.ALAP, "tag Id: {0}", sTagId);
+            Log.Info(LOG_TAGS.ALAP, "tag techlist: {0}", String.Join(";", techList));
         }
 
         private bool _checkNFC()
@@ -373,31 +373,31 @@ namespace MaterialButton.Activities
         {
             try
             {
-                Log.Debug("12345", "Read");
+                Log.Debug(LOG_TAGS.ALAP, "Read");
                 if (_checkNFC() == false) { return; }
                 _startReading();
             }
             catch (Exception ex)
             {
-                Log.Error("12345", ex.ToString());
+                Log.Error(LOG_TAGS.ALAP, ex.ToString());
             }
         }
 
         private void _startReading()
         {
-            Log.Info("12345", "_startReading");
+            Log.Info(LOG_TAGS.ALAP, "_startReading");
             _programAllapot = PROGRAM_ALLAPOT_CONST.OLVASAS;
             _idPacket = null;
         }
 
         private void _stopReading()
         {
-            Log.Info("12345", "_stopReading");
+            Log.Info(LOG_TAGS.ALAP, "_stopReading");
         }
 
         private void _readingLogic(Tag tag, Intent intent)
         {
-            Log.Debug("12345", "_readingLogic");
+            Log.Debug(LOG_TAGS.ALAP, "_readingLogic");
             _readIntent = null;
             _isJelszavas = false;
             
@@ -405,7 +405,7 @@ namespace MaterialButton.Activities
             
             if (payload == null)
             {
-                Log.Error("12345", "_readingLogic - Hiba az olvasas soran");
+                Log.Error(LOG_TAGS.ALAP, "_readingLogic - Hiba az olvasas soran");
                 Toast.MakeText(this, "Olvasási hiba", ToastLength.Long).Show();
             }
             else
@@ -417,7 +417,7 @@ namespace MaterialButton.Activities
         private void _buildPackets(byte[] data)
         {
             {
-                Log.Debug("12345", "_buildPackets");
+                Log.Debug(LOG_TAGS.ALAP, "_buildPackets");
                 _idPacket = null;
                 PayloadPacket payloadPacket = new PayloadPacket();
                 payloadPacket.FromBytes(data);
@@ -434,11 +434,11 @@ namespace MaterialButton.Activities
                             idPacket.FromBytes(packet.Adat);
 
                             _idPacket = idPacket;
-                            Log.Debug("12345", "Read - Id Packet : {0}", packet.Adat.ByteDump());
+                            Log.Debug(LOG_TAGS.ALAP, "Read - Id Packet : {0}", packet.Adat.ByteDump());
                             break;
 
                         case MATERIAL_BUTTON_PARANCS_CONST.BEALLITAS_GET_RESP:
-                            Log.Debug("12345", "Read - Beallitas Packet : {0}", packet.Adat.ByteDump());
+                            Log.Debug(LOG_TAGS.ALAP, "Read - Beallitas Packet : {0}", packet.Adat.ByteDump());
 
                             switch (_idPacket.EszkozTipus)
                             {
@@ -500,7 +500,7 @@ namespace MaterialButton.Activities
                     }
                 }
 
-                if (_idPacket != null) { Log.Debug("12345", this._idPacket.ToString()); }
+                if (_idPacket != null) { Log.Debug(LOG_TAGS.ALAP, this._idPacket.ToString()); }
             }
         }
         
@@ -516,13 +516,13 @@ namespace MaterialButton.Activities
             }
             catch (Exception ex)
             {
-                Log.Error("12345", ex.ToString());
+                Log.Error(LOG_TAGS.ALAP, ex.ToString());
             }
         }
 
         private void _startWriting()
         {
-            Log.Info("12345", "_startWriting");
+            Log.Info(LOG_TAGS.ALAP, "_startWriting");
 
             _writingDialog = new WritingDialog();
             _writingDialog.DialogClosed += delegate { _stopWriting(); };
@@ -533,7 +533,7 @@ namespace MaterialButton.Activities
 
         private void _stopWriting()
         {
-            Log.Info("12345", "_stopWriting");
+            Log.Info(LOG_TAGS.ALAP, "_stopWriting");
             _writingDialog.Dismiss();
 
             System.Threading.Thread.Sleep(2000);
@@ -542,7 +542,7 @@ namespace MaterialButton.Activities
 
         private void _writingSikeres()
         {
-            Log.Info("12345", "_writingSikeres");
+            Log.Info(LOG_TAGS.ALAP, "_writingSikeres");
             _programAllapot = PROGRAM_ALLAPOT_CONST.IRAS_SIKERES;
 
             this._SavePassword();
@@ -552,14 +552,14 @@ namespace MaterialButton.Activities
 
         private void _writingSikertelen()
         {
-            Log.Info("12345", "_writingSikertelen");
+            Log.Info(LOG_TAGS.ALAP, "_writingSikertelen");
             _programAllapot = PROGRAM_ALLAPOT_CONST.IRAS_SIKERTELEN;
             _stopWriting();
         }
 
         private void _writingLogic(Tag tag)
         {
-            Log.Info("12345", "_writingLogic");
+            Log.Info(LOG_TAGS.ALAP, "_writingLogic");
 
             if (_tryWriteToTag(tag, MATERIAL_BUTTON_PARANCS_CONST.BEALLITAS_SET_REQ, _sendedPacket))
             {
@@ -595,7 +595,7 @@ namespace MaterialButton.Activities
             }
             catch (Exception ex)
             {
-                Log.Error("12345", ex.ToString());
+                Log.Error(LOG_TAGS.ALAP, ex.ToString());
             }
         }
 
@@ -611,14 +611,14 @@ namespace MaterialButton.Activities
 
         private void _passwordWritingSikeres()
         {
-            Log.Info("12345", "_passwordWritingSikeres");
+            Log.Info(LOG_TAGS.ALAP, "_passwordWritingSikeres");
 
             _stopPasswordWriting();
         }
 
         private void _passwordWritingSikertelen()
         {
-            Log.Info("12345", "_passwordWritingSikertelen");
+            Log.Info(LOG_TAGS.ALAP, "_passwordWritingSikertelen");
 
             _stopPasswordWriting();
         }
@@ -738,52 +738,52 @@ namespace MaterialButton.Activities
 
         protected void MyStartActivity<T>() where T : AActivity
         {
-            Log.Debug("12345", string.Format("MyStartActivity - A: {0}", typeof(T).Name));
+            Log.Debug(LOG_TAGS.ALAP, string.Format("MyStartActivity - A: {0}", typeof(T).Name));
             try
             {
                 Intent intent = new Intent(this, typeof(T));
-                Log.Debug("12345", string.Format("StartActivity - A: {0}", typeof(T).Name));
+                Log.Debug(LOG_TAGS.ALAP, string.Format("StartActivity - A: {0}", typeof(T).Name));
                 this.StartActivity(intent);
             }
             catch (Exception ex)
             {
-                Log.Debug("12345", ex.ToString());
+                Log.Debug(LOG_TAGS.ALAP, ex.ToString());
             }
         }
 
         protected void MyStartActivity<T>(MyIntExtra extra) where T : AActivity
         {
-            Log.Debug("12345", string.Format("MyStartActivity - A: {0}, E: {1}: {2}", typeof(T).Name, extra.Name, extra.Value));
+            Log.Debug(LOG_TAGS.ALAP, string.Format("MyStartActivity - A: {0}, E: {1}: {2}", typeof(T).Name, extra.Name, extra.Value));
             try
             {
                 Intent intent = new Intent(this, typeof(T));
                 intent.PutExtra(extra.Name, extra.Value);
-                Log.Debug("12345", string.Format("StartActivity - A: {0}", typeof(T).Name));
+                Log.Debug(LOG_TAGS.ALAP, string.Format("StartActivity - A: {0}", typeof(T).Name));
                 this.StartActivity(intent);
             }
             catch (Exception ex)
             {
-                Log.Debug("12345", ex.ToString());
+                Log.Debug(LOG_TAGS.ALAP, ex.ToString());
             }
         }
 
         protected void MyStartActivity<T>(MyIntExtra[] extras) where T : AActivity
         {
-            Log.Debug("12345", string.Format("MyStartActivity - A: {0}", typeof(T).Name));
+            Log.Debug(LOG_TAGS.ALAP, string.Format("MyStartActivity - A: {0}", typeof(T).Name));
             try
             {
                 Intent intent = new Intent(this, typeof(T));
                 foreach (var extra in extras)
                 {
-                    Log.Debug("12345", string.Format("MyStartActivity - E: {0}: {1}", extra.Name, extra.Value));
+                    Log.Debug(LOG_TAGS.ALAP, string.Format("MyStartActivity - E: {0}: {1}", extra.Name, extra.Value));
                     intent.PutExtra(extra.Name, extra.Value);
                 }
-                Log.Debug("12345", string.Format("StartActivity - A: {0}", typeof(T).Name));
+                Log.Debug(LOG_TAGS.ALAP, string.Format("StartActivity - A: {0}", typeof(T).Name));
                 this.StartActivity(intent);
             }
             catch (Exception ex)
             {
-                Log.Debug("12345", ex.ToString());
+                Log.Debug(LOG_TAGS.ALAP, ex.ToString());
             }
         }
     }

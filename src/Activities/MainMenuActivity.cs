@@ -28,7 +28,7 @@ namespace MaterialButton.Activities
 
             // Set our view from the "main" layout resource
             SetContentView(Resource.Layout.main_menu);
-            Log.Info("12345", "===================== App Start =====================");
+            Log.Info(LOG_TAGS.ALAP, "===================== App Start =====================");
 
             ActionBar.Hide();
 
@@ -42,7 +42,7 @@ namespace MaterialButton.Activities
 
         protected override void OnResume()
         {
-            Log.Debug("12345", "MainMenuActivity - OnResume()");
+            Log.Debug(LOG_TAGS.ALAP, "MainMenuActivity - OnResume()");
             base.OnResume();
         }
 

@@ -22,7 +22,7 @@ namespace MaterialButton.Activities
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            Log.Info("12345", "DialogFragment - OnCreateView : {0}", base.Class.SimpleName);
+            Log.Info(LOG_TAGS.ALAP, "DialogFragment - OnCreateView : {0}", base.Class.SimpleName);
 
             Dialog.Window.RequestFeature(WindowFeatures.NoTitle);
 

@@ -90,7 +90,7 @@ namespace MaterialButton.Activities
             }
             catch (Exception e)
             {
-                Log.Error("12345", e.ToString());
+                Log.Error(LOG_TAGS.ALAP, e.ToString());
                 return null;
             }
         }

@@ -15,7 +15,7 @@ namespace MaterialButton.Devices
             SavedList = new List<DeviceSaveModel>();
 
             _path = Application.Context.FilesDir.Path;
-            _filename = Path.Combine(_path, "DevicesSave.txt");
+            _filename = Path.Combine(_path, SAVE_LOCATIONS.DEVICES_SAVE_FILE);
         }
 
         public List<DeviceSaveModel> SavedList { get; set; }
@@ -23,23 +23,23 @@ namespace MaterialButton.Devices
         string _filename;
         public bool WriteToJson()
         {
-            Log.Debug("12345", "Eszkozok kiirasa fajlba");
+            Log.Debug(LOG_TAGS.ALAP, "Eszkozok kiirasa fajlba");
             string json = JsonConvert.SerializeObject(SavedList, Formatting.Indented);
-            Log.Debug("12345", json);
+            Log.Debug(LOG_TAGS.ALAP, json);
             try { 
             File.WriteAllText(_filename, json);
-            Log.Debug("12345", "Eszkozok kiirasa sikeres");
+            Log.Debug(LOG_TAGS.ALAP, "Eszkozok kiirasa sikeres");
                 return true;
             }catch (Exception ex)
             {
-                Log.Error("12345", ex.ToString());
+                Log.Error(LOG_TAGS.ALAP, ex.ToString());
             }
-            Log.Debug("12345", "Eszkozok kiirasa sikertelen");
+            Log.Debug(LOG_TAGS.ALAP, "Eszkozok kiirasa sikertelen");
             return false;
         }
         public bool ReadFromJson()
         {
-            Log.Debug("12345", "Eszkozok beolvasasa");
+            Log.Debug(LOG_TAGS.ALAP, "Eszkozok beolvasasa");
             if (File.Exists(_filename))
             {
                 try
@@ -47,17 +47,17 @@ namespace MaterialButton.Devices
                     using (StreamReader sr = new StreamReader(_filename))
                     {
                         SavedList = JsonConvert.DeserializeObject<List<DeviceSaveModel>>(sr.ReadToEnd());
-                        Log.Debug("12345", JsonConvert.SerializeObject(SavedList, Formatting.Indented));
+                        Log.Debug(LOG_TAGS.ALAP, JsonConvert.SerializeObject(SavedList, Formatting.Indented));
                     }
-                    Log.Debug("12345", "Eszkozok beolvasasa sikeres");
+                    Log.Debug(LOG_TAGS.ALAP, "Eszkozok beolvasasa sikeres");
                     return true;
                 }
                 catch (Exception ex)
                 {
-                    Log.Error("12345", ex.ToString());
+                    Log.Error(LOG_TAGS.ALAP, ex.ToString());
                 }
             }
-            Log.Debug("12345", "Eszkozok beolvasasa sikertelen");
+            Log.Debug(LOG_TAGS.ALAP, "Eszkozok beolvasasa sikertelen");
             return false;
         }
     }

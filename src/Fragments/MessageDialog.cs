@@ -18,7 +18,7 @@ namespace MaterialButton.Fragments
         private Button _bnOk;
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            Log.Info("12345", "DialogFragment - OnCreateView : {0}", this.Class.SimpleName);
+            Log.Info(LOG_TAGS.ALAP, "DialogFragment - OnCreateView : {0}", this.Class.SimpleName);
             Dialog.Window.RequestFeature(WindowFeatures.NoTitle);
             _view = inflater.Inflate(Resource.Layout.DialogMessage, container, true);
             _LayoutInit();

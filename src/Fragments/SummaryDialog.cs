@@ -28,7 +28,7 @@ namespace MaterialButton.Fragments
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            Log.Info("12345", "DialogFragment - OnCreateView : {0}", this.Class.SimpleName);
+            Log.Info(LOG_TAGS.ALAP, "DialogFragment - OnCreateView : {0}", this.Class.SimpleName);
             Dialog.Window.RequestFeature(WindowFeatures.NoTitle);
             _view = inflater.Inflate(Resource.Layout.DialogSummary, container, true);
             _view.SetMinimumWidth(600);

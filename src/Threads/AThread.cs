@@ -59,7 +59,7 @@ namespace MaterialButton.Threads
         {
             if (_thread != null && _thread.IsAlive)
             {
-                Log.Debug("12345", "A szál már fut!");
+                Log.Debug(LOG_TAGS.ALAP, "A szál már fut!");
                 return;
             }
 
@@ -73,7 +73,7 @@ namespace MaterialButton.Threads
             };
 
             _thread.Start();
-            Log.Debug("12345", "START");
+            Log.Debug(LOG_TAGS.ALAP, "START");
         }
         /// <summary>
         /// Stops the thread.
@@ -81,17 +81,17 @@ namespace MaterialButton.Threads
         public virtual void Stop()
         {
             this.IsActive = false;
-            Log.Debug("12345", "STOP");
+            Log.Debug(LOG_TAGS.ALAP, "STOP");
         }
 
         public void Join()
         {
-            Log.Debug("12345", "JOIN-START");
+            Log.Debug(LOG_TAGS.ALAP, "JOIN-START");
             if(_thread != null)
             {
                 _thread.Join();
             }
-            Log.Debug("12345", "JOIN-END");
+            Log.Debug(LOG_TAGS.ALAP, "JOIN-END");
         }
     }
 

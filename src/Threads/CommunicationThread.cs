@@ -60,7 +60,7 @@ namespace MaterialButton.Threads
             {
                 // An exception, such as an interrupt during a sleep, ends the sequence early and
                 // is only logged.
-                Log.Error("12345", ex.ToString());
+                Log.Error(LOG_TAGS.ALAP, ex.ToString());
             }
         }
     }

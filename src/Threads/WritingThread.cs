@@ -69,7 +69,7 @@ namespace MaterialButton.Threads
             }
             catch (Exception ex)
             {
-                Log.Error("12345", ex.ToString());
+                Log.Error(LOG_TAGS.ALAP, ex.ToString());
             }
             finally
             {
@@ -95,11 +95,11 @@ namespace MaterialButton.Threads
         {
             try
             {
-                Log.Info("12345", "_writeToTag");
+                Log.Info(LOG_TAGS.ALAP, "_writeToTag");
 
                 if (_tag == null)
                 {
-                    Log.Info("12345", "_writeToTag: Tag NULL");
+                    Log.Info(LOG_TAGS.ALAP, "_writeToTag: Tag NULL");
                     return false;
                 }
 
@@ -108,7 +108,7 @@ namespace MaterialButton.Threads
                     Ndef ndef = Ndef.Get(_tag);
                     if (ndef != null)
                     {
-                        Log.Info("12345", "WriteToTag: IsWritable {0}", ndef.IsWritable);
+                        Log.Info(LOG_TAGS.ALAP, "WriteToTag: IsWritable {0}", ndef.IsWritable);
                         // A read-only NDEF tag skips the write and falls through to return false,
                         // so the thread reports WRITING_FAIL without ever setting CONNECTING.
                         if (ndef.IsWritable)
@@ -117,15 +117,15 @@ namespace MaterialButton.Threads
                             // packet error happen before Status reaches CONNECTING.
                             var message = _CreateNdefMessage();
 
-                            Log.Info("12345", "Write: {0}", message.ToByteArray().ByteDump());
+                            Log.Info(LOG_TAGS.ALAP, "Write: {0}", message.ToByteArray().ByteDump());
 
-                            Log.Info("12345", "Connecting...");
+                            Log.Info(LOG_TAGS.ALAP, "Connecting...");
                             Status = COMMUNICATION_STATUS.CONNECTING;
                             _NdefConnectLogic(ndef);
 
                             try
                             {
-                                Log.Info("12345", "Writing...");
+                                Log.Info(LOG_TAGS.ALAP, "Writing...");
                                 Status = COMMUNICATION_STATUS.WRITING;
                                 ndef.WriteNdefMessage(message);
                             }
@@ -138,20 +138,20 @@ namespace MaterialButton.Threads
                     }
                     else
                     {
-                        Log.Info("12345", "WriteToTag: ndef NULL");
+                        Log.Info(LOG_TAGS.ALAP, "WriteToTag: ndef NULL");
 
                         var ndefFormat = NdefFormatable.Get(_tag);
                         if (ndefFormat != null)
                         {
                             var message = _CreateNdefMessage();
 
-                            Log.Info("12345", "Connecting...");
+                            Log.Info(LOG_TAGS.ALAP, "Connecting...");
                             Status = COMMUNICATION_STATUS.CONNECTING;
                             _NdefFormatConnectLogic(ndefFormat);
 
                             try
                             {
-                                Log.Info("12345", "Writing...");
+                                Log.Info(LOG_TAGS.ALAP, "Writing...");
                                 Status = COMMUNICATION_STATUS.WRITING;
                                 // Format both formats the tag as NDEF and writes the message in one
                                 // call, so no separate WriteNdefMessage is needed.
@@ -165,14 +165,14 @@ namespace MaterialButton.Threads
                         }
                         else
                         {
-                            Log.Info("12345", "NDEF is not supported");
+                            Log.Info(LOG_TAGS.ALAP, "NDEF is not supported");
                         }
                     }
                 }
             }
             catch (Exception ex)
             {
-                Log.Error("12345", ex.ToString());
+                Log.Error(LOG_TAGS.ALAP, ex.ToString());
             }
 
             return false;
@@ -208,7 +208,7 @@ namespace MaterialButton.Threads
             }
             catch (Exception ex)
             {
-                Log.Error("12345", ex.ToString());
+                Log.Error(LOG_TAGS.ALAP, ex.ToString());
             }
             return false;
         }
@@ -240,14 +240,14 @@ namespace MaterialButton.Threads
             }
             catch (Exception ex)
             {
-                Log.Error("12345", ex.ToString());
+                Log.Error(LOG_TAGS.ALAP, ex.ToString());
             }
             return false;
         }
 
         private NdefMessage _CreateNdefMessage()
         {
-            Log.Info("12345", "_createNdefMessage");
+            Log.Info(LOG_TAGS.ALAP, "_createNdefMessage");
             NdefRecord ndefmime = _CreateMimeRecord();
             NdefRecord ndefaar = _CreateAARecord();
 
@@ -259,7 +259,7 @@ namespace MaterialButton.Threads
 
         private NdefRecord _CreateMimeRecord()
         {
-            Log.Info("12345", "_createMimeRecord");
+            Log.Info(LOG_TAGS.ALAP, "_createMimeRecord");
             var packet = new BasePacket(_parancs, _data);
 
             // A NdefRecord.CreateMime() nem hagyja, hogy a kezdő 0-ák kimaradjanak
@@ -272,13 +272,13 @@ namespace MaterialButton.Threads
             newPacketBytes[0] = (byte)1;
             Buffer.BlockCopy(packetBytes, 0, newPacketBytes, 1, packetBytes.Length);
 
-            Log.Info("12345", "NdefRecord.CreateMime");
+            Log.Info(LOG_TAGS.ALAP, "NdefRecord.CreateMime");
             return NdefRecord.CreateMime("application/hu.talsatix.materialbutton", newPacketBytes);
         }
 
         private NdefRecord _CreateAARecord()
         {
-            Log.Info("12345", "_createAARecord");
+            Log.Info(LOG_TAGS.ALAP, "_createAARecord");
             return NdefRecord.CreateApplicationRecord("hu.talsatix.materialbutton");
         }
     }

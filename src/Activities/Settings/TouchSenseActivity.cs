@@ -71,7 +71,7 @@ namespace MaterialButton.Activities.Settings
         public int counter3 = 0;
         void _SetProgress(double prog) //[2;64]
         {
-            Log.Debug("12345", String.Format("SetProgress START {0}", counter2++));
+            Log.Debug(LOG_TAGS.ALAP, String.Format("SetProgress START {0}", counter2++));
             if (prog >= 2 && prog <= 64)
             {
                 double t = 270 * ((int)prog - 2) / 62 - 135;
@@ -93,7 +93,7 @@ namespace MaterialButton.Activities.Settings
                 _tvValue.Text = String.Format("{0}", _touchSense);
                 _ivSpinner.Rotation = (int)t;
             }
-            Log.Debug("12345", String.Format("SetProgress STOP {0}", counter3++));
+            Log.Debug(LOG_TAGS.ALAP, String.Format("SetProgress STOP {0}", counter3++));
         }
 
         void _ivSpinnerTouch_Touch(object sender, View.TouchEventArgs e)
